@@ -1,0 +1,19 @@
+using System;
+using Java.Interop;
+using Android.Runtime;
+
+namespace DevExpress.Android.Charts {
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.devexpress.dxcharts']/interface[@name='BatchNumericSeriesData']"
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/BatchNumericSeriesData", "", "DevExpress.Android.Charts.IBatchNumericSeriesDataInvoker")]
+	public interface IBatchNumericSeriesData : global::DevExpress.Android.Charts.INumericSeriesData, global::DevExpress.Android.Charts.IXYSeriesData, global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable {
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/interface[@name='BatchNumericSeriesData']/method[@name='fillArguments' and count(parameter)=3 and parameter[1][@type='double[]'] and parameter[2][@type='int'] and parameter[3][@type='int']]"
+		[Register ("fillArguments", "([DII)I", "GetFillArguments_arrayDIIHandler:DevExpress.Android.Charts.IBatchNumericSeriesDataInvoker, DevExpress.Android.Charts")]
+		int FillArguments (double[]? p0, int p1, int p2);
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.devexpress.dxcharts']/interface[@name='BatchNumericSeriesData']/method[@name='fillValues' and count(parameter)=3 and parameter[1][@type='double[]'] and parameter[2][@type='int'] and parameter[3][@type='int']]"
+		[Register ("fillValues", "([DII)I", "GetFillValues_arrayDIIHandler:DevExpress.Android.Charts.IBatchNumericSeriesDataInvoker, DevExpress.Android.Charts")]
+		int FillValues (double[]? p0, int p1, int p2);
+
+	}
+}

@@ -1,0 +1,14 @@
+#pragma warning disable 1591
+
+namespace DevExpress.Maui.Core {
+	
+	
+	public partial class Resource {
+		public partial class Style {
+			
+			private Style() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591

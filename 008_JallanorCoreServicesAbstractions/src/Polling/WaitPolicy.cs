@@ -1,0 +1,18 @@
+namespace Jallanor.CoreServices.Abstractions.Polling
+{
+    /// <summary>
+    /// Specifies how a polled operation should be awaited
+    /// </summary>
+    public enum WaitPolicy
+    {
+        /// <summary>
+        /// Wait first and then invoke the operation.
+        /// </summary>
+        Before,
+
+        /// <summary>
+        /// Invoke the operation first and then wait.
+        /// </summary>
+        After,
+    }
+}
