@@ -15,7 +15,7 @@ namespace Jallanor.CoreServices.Abstractions.Polling
         /// <param name="interval">Interval.</param>
         /// <param name="operation">Operation.</param>
         /// <param name="waitPolicy">Applied wait policy.</param>
-        void Add(string id, TimeSpan interval, Action operation, WaitPolicy waitPolicy = WaitPolicy.Before);
+        void Add(string id, TimeSpan interval, Action operation, WaitPolicy waitPolicy = WaitPolicy.WaitThenInvoke);
 
         /// <summary>
         /// Removes and stops the specified operation from the poling service.

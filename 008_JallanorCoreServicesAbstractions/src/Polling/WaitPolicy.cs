@@ -8,11 +8,11 @@ namespace Jallanor.CoreServices.Abstractions.Polling
         /// <summary>
         /// Wait first and then invoke the operation.
         /// </summary>
-        Before,
+        WaitThenInvoke,
 
         /// <summary>
         /// Invoke the operation first and then wait.
         /// </summary>
-        After,
+        InvokeThenWait,
     }
 }

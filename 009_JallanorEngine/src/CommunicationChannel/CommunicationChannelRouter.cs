@@ -156,7 +156,7 @@ namespace Jallanor.Engine.CommunicationChannel
                                  var signalstregth = channels[ChannelTypes.TCP_WIFI].Send(":WL?#").ParseResponse().Split(':')[1].ParseSafeToInt();
                                  OnSignalStrengthReported(signalstregth);
                              }
-                         }, WaitPolicy.WaitNone);
+                         }, WaitPolicy.WaitThenInvoke);
                     }
 
                     (channel.Value as IOpenableCommunicationChannel).Open();
