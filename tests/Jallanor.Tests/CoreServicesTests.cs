@@ -48,17 +48,17 @@ namespace Jallanor.Tests
         {
             var polling = Services().GetRequiredService<IPollingService>();
             int before = 0, after = 0;
-            polling.Add("before", TimeSpan.FromMilliseconds(400), () => Interlocked.Increment(ref before), WaitPolicy.WaitThenInvoke);
-            polling.Add("after", TimeSpan.FromMilliseconds(400), () => Interlocked.Increment(ref after), WaitPolicy.InvokeThenWait);
-            Thread.Sleep(150);
+            polling.Add("before", TimeSpan.FromMilliseconds(600), () => Interlocked.Increment(ref before), WaitPolicy.WaitThenInvoke);
+            polling.Add("after", TimeSpan.FromMilliseconds(600), () => Interlocked.Increment(ref after), WaitPolicy.InvokeThenWait);
+            Thread.Sleep(300);
             Assert.Equal(0, before);
             Assert.Equal(1, after);
 
-            Thread.Sleep(800);
+            Thread.Sleep(1000);
             polling.Clear();
             var stopped = before + after;
-            Assert.True(before >= 1 && after >= 2);
-            Thread.Sleep(600);
+            Assert.True(before >= 1 && after >= 2, $"{before} {after}");
+            Thread.Sleep(900);
             Assert.Equal(stopped, before + after);
         }
 

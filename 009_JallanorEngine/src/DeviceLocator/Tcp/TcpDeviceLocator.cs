@@ -29,6 +29,12 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
 
         private object locker;
 
+        /// <summary>
+        /// The mount's address: the JALLANOR_MOUNT_ADDRESS environment variable, else the address
+        /// the mount serves its own Wi-Fi network on.
+        /// </summary>
+        private static string MountAddress => Environment.GetEnvironmentVariable("JALLANOR_MOUNT_ADDRESS") ?? "192.168.137.1";
+
         public TcpDeviceLocator
         (
             IDeviceLocatorMatchingRuleRepository<TcpDeviceLocatorMatchingRule> deviceLocatorRuleRepository,
@@ -58,7 +64,7 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
                     {
                         // Each Attatch runs on its own task; attachlocker serializes them, and an
                         // already attached id returns early.
-                        _ = Task.Run(() => this.Attatch("NYXca57ddc4A", "JALLANOR_NYX", "192.168.137.1", "A"));
+                        _ = Task.Run(() => this.Attatch("NYXca57ddc4A", "JALLANOR_NYX", MountAddress, "A"));
                     }
 
                     await Task.Delay(TimeSpan.FromSeconds(5));

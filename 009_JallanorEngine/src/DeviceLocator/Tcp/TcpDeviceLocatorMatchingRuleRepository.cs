@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jallanor.Engine.DeviceLocator.Abstractions;
-using Jallanor.Engine.DeviceLocator.Serial;
 
 namespace Jallanor.Engine.DeviceLocator.Tcp
 {

@@ -39,6 +39,19 @@ namespace Jallanor.Engine.Driver.NYX101
             return value.Replace("#", "");
         }
 
+        /// <summary>
+        /// '1' is true; any other character is false.
+        /// </summary>
+        public static bool ToBoolean(this char value)
+        {
+            return value == '1';
+        }
+
+        public static TimeSpan ReverseSign(this TimeSpan value)
+        {
+            return value.Negate();
+        }
+
         public static string ToCmd(this string value)
         {
             // Frames a command as ":body#". For example, "Mn" becomes ":Mn#".

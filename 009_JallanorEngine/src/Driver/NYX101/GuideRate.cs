@@ -7,7 +7,7 @@ namespace Jallanor.Engine.Driver.NYX101
     {
         public static GuideRate FromString(string rate)
         {
-            return new GuideRate(rate.ToDouble());
+            return new GuideRate(rate.ParseSafeToDouble());
         }
 
         public double Rate { get; private set; }

@@ -1,5 +1,4 @@
 using System;
-using Jallanor.Engine.CoreServices.Abstractions.Common;
 using Jallanor.Messages.Common;
 namespace Jallanor.Engine.Driver.NYX101
 {

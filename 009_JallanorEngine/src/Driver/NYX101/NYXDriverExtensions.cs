@@ -1,5 +1,4 @@
 using Jallanor.Messages.RJes.Exceptions;
-using Jallanor.Messages.RJes.Notifications;
 using System;
 
 namespace Jallanor.Engine.Driver.NYX101
