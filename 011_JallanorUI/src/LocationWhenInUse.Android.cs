@@ -1,4 +1,6 @@
+#if ANDROID
 using Android;
+#endif
 using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace Jallanor.UI;
@@ -14,6 +16,7 @@ internal class MyLocationWhenInUse : LocationWhenInUse
 
 	}
 
+#if ANDROID
     public override (string androidPermission, bool isRuntime)[] RequiredPermissions
     {
         get
@@ -21,6 +24,7 @@ internal class MyLocationWhenInUse : LocationWhenInUse
             return base.RequiredPermissions;
         }
     }
+#endif
 
     public override Task<PermissionStatus> CheckStatusAsync()
     {

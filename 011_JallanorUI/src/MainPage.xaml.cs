@@ -2,7 +2,6 @@ using Jallanor.Engine.Driver.Abstractions;
 using Jallanor.Engine.Driver.Abstractions.Messages;
 using Jallanor.Engine.Driver.Common.CoordinateSystem;
 using Jallanor.Engine.Driver.Core;
-using Jallanor.Engine.Driver.Core.JallanorRandomReturn;
 using Jallanor.UI.Infrastructure;
 
 namespace Jallanor.UI;

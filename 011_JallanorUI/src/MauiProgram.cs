@@ -45,7 +45,7 @@ public static class MauiProgram
 		// Logging
 
 		NLog.LogManager.Configuration = LoggerManager
-			.InitializeConfig(async: true, logFileName: "jallanor.Log");
+			.InitializeConfig(verbose: false, logFilePath: "jallanor.Log");
 		
 		// Engine
 		builder.Services.AddScoped<DriverContext>();

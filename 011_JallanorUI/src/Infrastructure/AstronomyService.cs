@@ -9,8 +9,8 @@ public class AstronomyService : IAstronomyService
     public EquatorialCoordinates CalculateEquatorialCoordinates(DateTime observerTime, Latitude observerLatitude, Longitude observerLongitude, Elevation elevation, Body body)
     {
         Observer observer = new(
-                latitude: observerLatitude.AngleUnit.DecimalHours,
-                longitude: observerLongitude.AngleUnit.DecimalHours,
+                latitude: observerLatitude.AngleUnit.DecimalDegree,
+                longitude: observerLongitude.AngleUnit.DecimalDegree,
                 elevation: elevation.Meters);
         var time = new AstroTime(observerTime);
         // Of-date epoch with aberration corrected gives apparent coordinates referred to the

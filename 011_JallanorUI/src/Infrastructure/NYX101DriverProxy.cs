@@ -10,7 +10,6 @@ using Jallanor.Engine.Driver.Common.CoordinateSystem;
 using Jallanor.Engine.Driver.Core;
 using Jallanor.Engine.Driver.NYX101;
 using Jallanor.Engine.DomainEvents;
-using Jallanor.Engine.Errors;
 using Jallanor.Engine.CommunicationChannel;
 using Jallanor.Messages.RJes.Exceptions;
 using System;

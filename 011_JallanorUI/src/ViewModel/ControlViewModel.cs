@@ -126,16 +126,16 @@ namespace Jallanor.UI.ViewModel
             // Starting text for the Rate field. No driver call is made here to set it.
             Rate = "x16";
 
-            N = () => driver.Move(CardinalDirections.N);
-            S = () => driver.Move(CardinalDirections.S);
-            W = () => driver.Move(CardinalDirections.W);
-            E = () => driver.Move(CardinalDirections.E);
+            N = () => driver.Move(CardinalDirections.North);
+            S = () => driver.Move(CardinalDirections.South);
+            W = () => driver.Move(CardinalDirections.West);
+            E = () => driver.Move(CardinalDirections.East);
             // A diagonal issues two separate axis moves one after the other, not a single combined
             // command.
-            NE = () => { driver.Move(CardinalDirections.N); driver.Move(CardinalDirections.E); };
-            SE = () => { driver.Move(CardinalDirections.S); driver.Move(CardinalDirections.E); };
-            SW = () => { driver.Move(CardinalDirections.S); driver.Move(CardinalDirections.W); };
-            NW = () => { driver.Move(CardinalDirections.N); driver.Move(CardinalDirections.W); };
+            NE = () => { driver.Move(CardinalDirections.North); driver.Move(CardinalDirections.East); };
+            SE = () => { driver.Move(CardinalDirections.South); driver.Move(CardinalDirections.East); };
+            SW = () => { driver.Move(CardinalDirections.South); driver.Move(CardinalDirections.West); };
+            NW = () => { driver.Move(CardinalDirections.North); driver.Move(CardinalDirections.West); };
             STOP = () => driver.Halt();
 
             // Each layout is a 3x3 grid indexed [row, column] to match the pad. The centre cell
@@ -329,7 +329,7 @@ namespace Jallanor.UI.ViewModel
                 case "Off":
                     action = () =>
                     {
-                        driver.SetTracking(SwitchState.Off);
+                        driver.SetTracking(SwitchState.OFF);
                     };
                     break;
                 case "Sidereal":
@@ -338,28 +338,28 @@ namespace Jallanor.UI.ViewModel
                         // Sets the rate before switching tracking on, so tracking starts at the
                         // newly chosen rate.
                         driver.SetTrackingRate(TrackingRates.Sidereal);
-                        driver.SetTracking(SwitchState.On);
+                        driver.SetTracking(SwitchState.ON);
                     };
                     break;
                 case "Lunar":
                     action = () =>
                     {
                         driver.SetTrackingRate(TrackingRates.Lunar);
-                        driver.SetTracking(SwitchState.On);
+                        driver.SetTracking(SwitchState.ON);
                     };
                     break;
                 case "Solar":
                     action = () =>
                     {
                         driver.SetTrackingRate(TrackingRates.Solar);
-                        driver.SetTracking(SwitchState.On);
+                        driver.SetTracking(SwitchState.ON);
                     };
                     break;
                 case "King":
                     action = () =>
                     {
                         driver.SetTrackingRate(TrackingRates.King);
-                        driver.SetTracking(SwitchState.On);
+                        driver.SetTracking(SwitchState.ON);
                     };
                     break;
             }

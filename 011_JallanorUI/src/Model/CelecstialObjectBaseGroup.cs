@@ -1,0 +1,10 @@
+namespace Jallanor.UI.Model;
+
+/// <summary>
+/// A catalogue of the object list, e.g. "M", "Messier".
+/// </summary>
+public class CelecstialObjectBaseGroup
+{
+    public string CatalogName { get; set; }
+    public string CatalogFullName { get; set; }
+}
