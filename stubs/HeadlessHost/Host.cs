@@ -19,7 +19,7 @@ public sealed class Host : IDisposable
     private MauiApp mauiApp;
     private MauiContext context;
     private Window window;
-    private System.Threading.Timer watcher;
+    private volatile bool stopped;
     private string lastScreen;
 
     /// <summary>
@@ -63,7 +63,15 @@ public sealed class Host : IDisposable
             return 0;
         });
 
-        watcher = new System.Threading.Timer(_ => PrintIfChanged(), null, 0, 300);
+        // A thread of its own, so that a busy thread pool never holds the screen back.
+        new Thread(() =>
+        {
+            while (!stopped)
+            {
+                PrintIfChanged();
+                Thread.Sleep(300);
+            }
+        }) { IsBackground = true, Name = "Screen" }.Start();
     }
 
     private T WithContext<T>(T handler) where T : IElementHandler
@@ -348,7 +356,7 @@ public sealed class Host : IDisposable
 
     public void Dispose()
     {
-        watcher?.Dispose();
+        stopped = true;
         Ui.Invoke(() =>
         {
             mauiApp?.Dispose();

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace NYX101Mount
 {
@@ -23,20 +23,24 @@ namespace NYX101Mount
 
         public Mount Mount { get; }
 
+        /// <summary>
+        /// Accepts and serves on threads of its own, so a busy thread pool in the same process
+        /// never keeps the mount from answering.
+        /// </summary>
         public void Start()
         {
             this.listener.Start();
-            _ = Task.Run(this.AcceptAsync);
+            new Thread(this.Accept) { IsBackground = true, Name = "NYX-101 accept" }.Start();
         }
 
-        private async Task AcceptAsync()
+        private void Accept()
         {
             while (true)
             {
                 TcpClient client;
                 try
                 {
-                    client = await this.listener.AcceptTcpClientAsync();
+                    client = this.listener.AcceptTcpClient();
                 }
                 catch (Exception)
                 {
@@ -45,11 +49,11 @@ namespace NYX101Mount
 
                 lock (this.clients)
                     this.clients.Add(client);
-                _ = Task.Run(() => this.ServeAsync(client));
+                new Thread(() => this.Serve(client)) { IsBackground = true, Name = "NYX-101 connection" }.Start();
             }
         }
 
-        private async Task ServeAsync(TcpClient client)
+        private void Serve(TcpClient client)
         {
             try
             {
@@ -57,11 +61,11 @@ namespace NYX101Mount
                 using var reader = new StreamReader(stream);
                 using var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
                 string line;
-                while ((line = await reader.ReadLineAsync()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     var reply = this.Mount.Handle(line);
                     if (reply != null)
-                        await writer.WriteLineAsync(reply);
+                        writer.WriteLine(reply);
                 }
             }
             catch (Exception)
