@@ -44,7 +44,8 @@ namespace Jallanor.Tests
 
         private void AwayFromHome()
         {
-            app.Driver.GoTo(new EquatorialCoordinates(app.Driver.GetSiderealTime().Result is var lst ? new RightAscension(lst.AngleUnit) : null, Declination.FromString("+45*00:00")));
+            var meridian = new RightAscension(app.Driver.GetSiderealTime().Result.AngleUnit);
+            app.Driver.GoTo(new EquatorialCoordinates(meridian, Declination.FromString("+45*00:00")));
             app.WaitForMount(_ => !app.Driver.Report().Result.IsSlewing);
         }
 

@@ -37,7 +37,7 @@ namespace Jallanor.Engine.Driver.NYX101
         private readonly IDomainEventService domainEventService;
         private readonly IPollingService pollingService;
         private readonly ILogger<NYX101Driver> logger;
-        private readonly TcpDeviceLocatorMatchingRule rule;
+        private readonly BaseDeviceMatchingRule rule;
         private readonly object locker;
 
         public NYX101Driver(DriverContext driverContext,
@@ -51,7 +51,7 @@ namespace Jallanor.Engine.Driver.NYX101
             this.domainEventService = domainEventService;
             this.pollingService = pollingService;
             this.logger = logger;
-            this.rule = ruleRepository.GetByMatchingDeviceIDToDeviceIDFragment("NYX").First(r => r.DeviceName == this.Name);
+            this.rule = ruleRepository.GetAll().First(r => r.DeviceName == this.Name);
             this.locker = new object();
         }
 
