@@ -73,8 +73,6 @@ public sealed class UiThread : SynchronizationContext, IDispatcherProvider, IDis
         }
     }
 
-    public void Stop() => queue.CompleteAdding();
-
     public IDispatcher GetForCurrentThread() => this;
 
     public bool IsDispatchRequired => Thread.CurrentThread != thread;

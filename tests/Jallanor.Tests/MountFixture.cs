@@ -30,7 +30,6 @@ namespace Jallanor.Tests
             this.Services = MauiProgram.CreateMauiApp().Services;
 
             this.Events = this.Services.GetRequiredService<IDomainEventService>();
-            this.Events.Subscribe((type, data) => this.Published.Add((type, data)));
             var connected = new BlockingCollection<DeviceConnected>();
             this.Events.Subscribe<DeviceConnected>(connected.Add);
             this.Services.GetRequiredService<AppServer>().Start();
@@ -46,7 +45,6 @@ namespace Jallanor.Tests
         public Mount Mount => this.Server.Mount;
         public IServiceProvider Services { get; }
         public IDomainEventService Events { get; }
-        public BlockingCollection<(string Type, object Data)> Published { get; } = new BlockingCollection<(string, object)>();
         public Guid DeviceKey { get; }
         public INYX101Driver Driver { get; }
 
