@@ -1,5 +1,6 @@
 // Stand-in for the NYX-101 telescope mount (a device this machine does not have): one shared
-// mount state that answers the wire protocol of shared/PROTOCOL.md, command by command.
+// mount state that answers the commands NYX101Driver sends, one line each: ":body#" in; one reply
+// line ending in "#" out ("1#" done, "0#" refused), or none for moves, halts, rates and reboot.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -277,10 +277,26 @@ namespace Jallanor.Tests
             Assert.Equal(altitudes.OrderByDescending(a => a), altitudes);
             Assert.Contains(":A2#", app.Mount.Received);
 
+            // The first star is picked from a searched list; the #2 list is the full one without it.
+            static string[] Stars(string screen) => Regex.Matches(screen, @"item   (.+?)  [+-]").Select(m => m.Groups[1].Value).ToArray();
+            var (first, prefix) = ("", "");
             for (var star = 1; star <= 2; star++)
             {
                 Thread.Sleep(1500);
-                var name = Regex.Match(app.Screen(), @"item   (.+?)  [+-]").Groups[1].Value;
+                var name = Stars(app.Screen())[0];
+                if (star == 1)
+                {
+                    (first, prefix) = (name, name[..2]);
+                    app.Do("type", "search", "(Star name)", prefix);
+                    app.Do("search", "search", "(Star name)");
+                    app.WaitFor(s => Stars(s).All(n => n.StartsWith(prefix)));
+                }
+                else
+                {
+                    var stars = Stars(app.WaitFor(s => s.Contains("Please select the #2 star") && Stars(s).Any(n => !n.StartsWith(prefix))));
+                    Assert.DoesNotContain(first, stars);
+                    name = stars[0];
+                }
                 var slews = app.Count(":MS#");
                 app.Do("select", "item", name);
                 app.WaitForMount(_ => app.Count(":MS#") > slews);
