@@ -279,30 +279,26 @@ namespace Jallanor.Tests
 
             // The first star is picked from a searched list; the #2 list is the full one without it.
             static string[] Stars(string screen) => Regex.Matches(screen, @"item   (.+?)  [+-]").Select(m => m.Groups[1].Value).ToArray();
-            var (first, prefix) = ("", "");
-            for (var star = 1; star <= 2; star++)
+            void Align(string name)
             {
-                Thread.Sleep(1500);
-                var name = Stars(app.Screen())[0];
-                if (star == 1)
-                {
-                    (first, prefix) = (name, name[..2]);
-                    app.Do("type", "search", "(Star name)", prefix);
-                    app.Do("search", "search", "(Star name)");
-                    app.WaitFor(s => Stars(s).All(n => n.StartsWith(prefix)));
-                }
-                else
-                {
-                    var stars = Stars(app.WaitFor(s => s.Contains("Please select the #2 star") && Stars(s).Any(n => !n.StartsWith(prefix))));
-                    Assert.DoesNotContain(first, stars);
-                    name = stars[0];
-                }
                 var slews = app.Count(":MS#");
                 app.Do("select", "item", name);
                 app.WaitForMount(_ => app.Count(":MS#") > slews);
                 app.WaitFor(s => s.Contains($"Center the {name} in your eyepiece") && s.Contains("button Confirm"), 15);
                 app.Do("tap", "button", "Confirm");
             }
+
+            Thread.Sleep(1500);
+            var first = Stars(app.Screen())[0];
+            var prefix = first[..2];
+            app.Do("type", "search", "(Star name)", prefix);
+            app.Do("search", "search", "(Star name)");
+            app.WaitFor(s => Stars(s).All(n => n.StartsWith(prefix)));
+            Align(first);
+
+            var stars = Stars(app.WaitFor(s => s.Contains("Please select the #2 star") && Stars(s).Any(n => !n.StartsWith(prefix))));
+            Assert.DoesNotContain(first, stars);
+            Align(stars[0]);
 
             app.Answer("Success: Alignment Completed.", true);
             Assert.Contains(":AW#", app.Mount.Received);
