@@ -1,5 +1,4 @@
 namespace DevExpress.Maui.Editors {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.0.99.3")]
     public partial class Resource {
         public partial class Style {
             /// <summary>

@@ -64,7 +64,7 @@ namespace DevExpress.Maui.Editors.Internal {
     }
     void OnChipReplaced(object? sender, InternalChipChangedEventArgs e) {
       ViewChanged?.Invoke(this, EventArgs.Empty);
-      // Replaced and removed chips leave cached containers, which are disposed here.
+      // Replaced, removed and reset chips leave cached containers, which are disposed here.
       RemoveUnusedContainers();
     }
     void UnsubscribeFromCGEvents(T chipGroup) {
@@ -75,6 +75,7 @@ namespace DevExpress.Maui.Editors.Internal {
     }
     void OnChipsReset(object? sender, EventArgs e) {
       ViewChanged?.Invoke(this, EventArgs.Empty);
+      RemoveUnusedContainers();
     }
     void OnChipRemoved(object? sender, InternalChipChangedEventArgs e) {
       ViewChanged?.Invoke(this, EventArgs.Empty);

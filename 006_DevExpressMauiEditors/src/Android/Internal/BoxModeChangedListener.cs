@@ -23,13 +23,13 @@ namespace DevExpress.Maui.Editors.Android.Internal {
 			Context context;
 			if (weakEditor.TryGetTarget(out editor) && weakContext.TryGetTarget(out context)) {
 				float density = context.Resources.DisplayMetrics.Density;
-				// Adding 0.5 before conversion to Thickness biases toward rounding, e.g. 21px at
-				// density 2.0 gives 11.0 rather than 10.5.
+				// Adding 0.5 and truncating rounds to the nearest unit, e.g. 21px at density 2.0
+				// gives 11 rather than 10.5.
 				editor.BoxMargin = new Thickness(
-					margin.Left / density + 0.5f,
-					margin.Top / density + 0.5f,
-					margin.Right / density + 0.5f,
-					margin.Bottom / density + 0.5f);
+					(int)(margin.Left / density + 0.5f),
+					(int)(margin.Top / density + 0.5f),
+					(int)(margin.Right / density + 0.5f),
+					(int)(margin.Bottom / density + 0.5f));
 			}
 		}
 	}

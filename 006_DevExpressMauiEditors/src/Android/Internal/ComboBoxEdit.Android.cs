@@ -42,10 +42,6 @@ class ComboBoxEditWrapper : ComboBoxEditBaseWrapper<ComboBoxEdit, IComboBoxEditC
                 UpdateDisplayText();
                 break;
             case nameof(Element.IsDropDownOpen):
-                // With an empty item present, every open or close change clears the selection
-                // before the native dropdown is synced.
-                if(Element?.HasEmptyItem == true)
-                    Element.SelectedItem = null;
                 UpdateDropDownOpen();
                 break;
             case nameof(ComboBoxEdit.DisplayItemTemplate):

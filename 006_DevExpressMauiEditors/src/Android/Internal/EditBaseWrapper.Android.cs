@@ -42,6 +42,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
         float defaultFontTextSize;
         Typeface? defaultTextTypeface;
         float defaultLabelFontTextSize;
+        Typeface? defaultLabelTypeface;
         float defaultBottomFontTextSize;
         Typeface? defaultBottomTextTypeface;
 
@@ -96,7 +97,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             base.Disconnect();
             Controller.IconClickedHandlerChanged -= IconClickedHandlerChanged;
             Controller.IconPropertyChanged -= OnIconPropertyChanged;
-            Control.OnFocusChangeListener = null;
+            Control.ContainsFocusChangeListener = null;
             Control.EditorGestureListener = null;
             Control.OnEditActionListener = null;
             startIconClickedListener.Dispose();
@@ -271,16 +272,18 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             if(font == Microsoft.Maui.Font.Default && defaultLabelFontTextSize == 0f) {
                 return;
             }
-            // The control's original label size is captured the first time a non-default font is
-            // applied. Later it can be restored when the font returns to the default.
+            // The control's original label typeface and size are captured the first time a
+            // non-default font is applied. Later they can be restored when the font returns to the
+            // default.
             if(defaultLabelFontTextSize == 0f) {
+                defaultLabelTypeface = Control.LabelTypeface;
                 defaultLabelFontTextSize = Control.LabelTextSize;
             }
             if(font == Microsoft.Maui.Font.Default) {
                 // Reverting to the default font restores the captured size in pixels, because that
                 // size was read back from the control in pixels. Custom sizes are applied in
                 // scaled points.
-                Control.LabelTypeface = defaultTextTypeface;
+                Control.LabelTypeface = defaultLabelTypeface;
                 Control.SetLabelTextSize(ComplexUnitType.Px, defaultLabelFontTextSize);
             } else {
                 Control.LabelTypeface = font.ConvertToTypeface(Element);
@@ -865,6 +868,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             UpdateCursorColor();
             UpdateStartIconClickListener();
             UpdateEndIconClickListener();
+            UpdateErrorIconClickListener();
             UpdateClearIconClickListener();
 
         }

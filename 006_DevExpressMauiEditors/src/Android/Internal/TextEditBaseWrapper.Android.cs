@@ -191,7 +191,6 @@ namespace DevExpress.Maui.Editors.Android.Internal {
                 if(requesFocusResult)
                     Control.SetSelection(start, end);
             }
-            Control.SetSelection(start, end);
         }
 
         protected virtual void UpdateKeyboard() {

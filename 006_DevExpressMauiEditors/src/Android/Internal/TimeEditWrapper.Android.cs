@@ -154,10 +154,8 @@ namespace DevExpress.Maui.Editors.Android.Internal {
         }
 
         void UpdateFormat() {
-            // An empty or null Format leaves the previous format string in place; the formatter
-            // falls back to a built-in pattern only when it never had one.
-            if(!string.IsNullOrEmpty(Element.Format))
-                timeFormatter.FormatString = Element.Format;
+            // An empty or null Format lets the formatter fall back to its built-in pattern.
+            timeFormatter.FormatString = Element.Format;
             timeFormatter.Element = Element;
             Control.Formatter = timeFormatter;
         }
