@@ -105,9 +105,9 @@ namespace Jallanor.Tests
 
         public string Alert => Regex.Match(Screen(), @"\[alert\] (.*)").Groups[1].Value;
 
-        public void Answer(string alertStart, bool yes)
+        public void Answer(string alertStart, bool yes, int seconds = 10)
         {
-            WaitFor(screen => screen.Contains("[alert] " + alertStart));
+            WaitFor(screen => screen.Contains("[alert] " + alertStart), seconds);
             Do(yes ? "answer yes" : "answer no");
         }
 

@@ -38,7 +38,8 @@ namespace Jallanor.Tests
         {
             using var app = new AppFixture();
             app.Server.Dispose();
-            app.Answer("Connection Error.: Connection with mount lost. Closing Application.", true);
+            // The channel gives up after its fifteenth lost exchange, one a second of polling.
+            app.Answer("Connection Error.: Connection with mount lost. Closing Application.", true, 30);
             app.WaitFor(_ => app.Host.HasQuit);
         }
     }

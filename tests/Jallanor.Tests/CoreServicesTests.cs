@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Jallanor.CoreServices;
+using Jallanor.CoreServices.Abstractions.IoC;
 using Jallanor.CoreServices.Abstractions.Logging;
 using Jallanor.CoreServices.Abstractions.MessageBus;
 using Jallanor.CoreServices.Abstractions.Polling;
@@ -41,6 +43,17 @@ namespace Jallanor.Tests
             bus.UnSubscribe(subscription);
             bus.Publish("numbers", 6);
             Assert.False(received.TryTake(out _, 300));
+
+            // Types of one short name keep queues of their own.
+            bus.Subscribe<System.Timers.Timer>("numbers", _ => { });
+            bus.Subscribe<System.Threading.Timer>("numbers", _ => { });
+
+            // A queue that loses its last subscriber ends its distributor thread.
+            var threads = Process.GetCurrentProcess().Threads.Count;
+            for (var i = 0; i < 40; i++)
+                bus.UnSubscribe(bus.Subscribe<int>("cycle", _ => { }));
+            Thread.Sleep(500);
+            Assert.InRange(Process.GetCurrentProcess().Threads.Count, 0, threads + 10);
         }
 
         [Fact]
@@ -60,6 +73,24 @@ namespace Jallanor.Tests
             Assert.True(before >= 1 && after >= 2, $"{before} {after}");
             Thread.Sleep(900);
             Assert.Equal(stopped, before + after);
+
+            // A failing operation waits its interval too.
+            int failed = 0;
+            polling.Add("failing", TimeSpan.FromMilliseconds(600), () => throw new IOException($"{Interlocked.Increment(ref failed)}"), WaitPolicy.InvokeThenWait);
+            Assert.True(SpinWait.SpinUntil(() => failed > 0, 2000));
+            Thread.Sleep(300);
+            polling.Clear();
+            Assert.InRange(failed, 1, 2);
+        }
+
+        [Fact]
+        public void LifetimeScopeDisposesItsScopedServices()
+        {
+            var root = new ServiceCollection().AddJallanorIoCExtensions().AddScoped<Sample.Scoped>().BuildServiceProvider();
+            var scope = root.GetRequiredService<IDependencyContainer>().BeginLifetimeScope("test");
+            var scoped = scope.Resolve<Sample.Scoped>();
+            scope.Dispose();
+            Assert.True(scoped.Disposed);
         }
 
         [Fact]
@@ -70,6 +101,7 @@ namespace Jallanor.Tests
             storage.AddOrUpdate("mount", "site", 2);
             storage.AddOrUpdate("mount", "mode", 3);
             storage.AddOrUpdate("other", "site", 4);
+            storage.AddOrUpdate("mountain", "site", 5);
             Assert.Equal(2, storage.Get("mount", "site"));
             Assert.Null(storage.Get("mount", "none"));
             Assert.Throws<ArgumentException>(() => storage.AddOrUpdate("a.b", "site", 1));
@@ -78,12 +110,19 @@ namespace Jallanor.Tests
             storage.RemoveByKey("mount");
             Assert.Null(storage.Get("mount", "mode"));
             Assert.Equal(4, storage.Get("other", "site"));
+            Assert.Equal(5, storage.Get("mountain", "site"));
         }
 
         public class Sample
         {
             public string Name { get; private set; }
             public int Count { get; set; }
+
+            public class Scoped : IDisposable
+            {
+                public bool Disposed { get; private set; }
+                public void Dispose() => Disposed = true;
+            }
         }
 
         [Fact]
@@ -116,7 +155,7 @@ namespace Jallanor.Tests
             var logger = services.GetRequiredService<ILogger<CoreServicesTests>>();
 
             logger.Debug("hidden without verbose");
-            logger.Info("mount found");
+            logger.Info("mount found | port 9998");
             try { throw new InvalidOperationException("line one"); }
             catch (Exception e) { logger.Error(e, "command failed"); }
             NLog.LogManager.Flush();
@@ -124,7 +163,7 @@ namespace Jallanor.Tests
             var logs = services.GetRequiredService<ILogParser>().Parse().ToList();
             Assert.Equal(new[] { "INFO", "ERROR" }, logs.Select(l => l.Level));
             Assert.Equal(nameof(CoreServicesTests), logs[0].LoggerName);
-            Assert.Equal("mount found", logs[0].Message);
+            Assert.Equal("mount found | port 9998", logs[0].Message);
             Assert.Contains("line one", logs[1].Exception.ToString());
             Assert.Contains(nameof(LogFileIsParsedBackWithContinuationLinesJoined), logs[1].Exception.ToString());
         }

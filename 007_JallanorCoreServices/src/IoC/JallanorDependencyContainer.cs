@@ -10,6 +10,7 @@ namespace Jallanor.CoreServices.IoC
     public class JallanorDependencyContainer : IDependencyContainer
     {
         private readonly IServiceProvider container;
+        private IServiceScope scope;
 
         public JallanorDependencyContainer(IServiceProvider container)
         {
@@ -28,13 +29,15 @@ namespace Jallanor.CoreServices.IoC
 
         public IDependencyContainer BeginLifetimeScope(object tag)
         {
-            // The created scope is not kept, so this wrapper's Dispose never disposes it or its
-            // scoped services.
-            return new JallanorDependencyContainer(container.CreateScope().ServiceProvider);
+            // The created scope is kept, so this wrapper's Dispose disposes it and its scoped
+            // services.
+            var scope = container.CreateScope();
+            return new JallanorDependencyContainer(scope.ServiceProvider) { scope = scope };
         }
 
         public void Dispose()
         {
+            scope?.Dispose();
         }
     }
 }

@@ -50,9 +50,9 @@ namespace Jallanor.CoreServices.Logging
                 {
                     var splitted = content.Split('|');
 
-                    // Lines that do not have five fields are continuation lines, such as stack
-                    // traces, and are joined to the previous entry.
-                    if (splitted.Length != 5 && log != null)
+                    // Lines that do not start with a date and four more fields are continuation
+                    // lines, such as stack traces, and are joined to the previous entry.
+                    if ((splitted.Length < 5 || !DateTime.TryParse(splitted[0], out _)) && log != null)
                     {
                         //write missing part of log to previus log detail.
                         log.Exception.AppendLine(content);
@@ -69,8 +69,9 @@ namespace Jallanor.CoreServices.Logging
                         DateTime = dateTime,
                         Level = splitted[1],
                         LoggerName = splitted[2],
-                        Message = splitted[3],
-                        Exception = new StringBuilder(splitted[4]),
+                        // A message may hold '|' itself; the exception is the last field.
+                        Message = string.Join('|', splitted[3..^1]),
+                        Exception = new StringBuilder(splitted[^1]),
                     };
 
                     logs.Add(log);

@@ -46,7 +46,8 @@ namespace Jallanor.CoreServices.MessageBus
 
         /// <summary>
         /// Cancellation here means the last subscriber left; a new token is made so later waits are
-        /// not already cancelled.
+        /// not already cancelled. The loop ends when Dispose completes the queue, and then releases
+        /// the queue's collection and handle.
         /// </summary>
         private void EventDistributor()
         {
@@ -54,15 +55,15 @@ namespace Jallanor.CoreServices.MessageBus
 
             Task.Factory.StartNew(() =>
             {
-                while (true)
+                while (!messages.IsAddingCompleted)
                 {
                     //wait until event has subscriber;
                     subscribtionWaitHandle.WaitOne();
 
                     T eventMessage = default(T);
 
-                    // If Take is cancelled or fails, eventMessage stays default and still reaches
-                    // the loop below. Any subscribers present at that moment receive default.
+                    // If Take is cancelled or fails, no message is delivered and the loop waits
+                    // again.
                     try
                     {
                         eventMessage = messages.Take(CancellationToken);
@@ -70,9 +71,12 @@ namespace Jallanor.CoreServices.MessageBus
                     catch (OperationCanceledException)
                     {
                         InitializeCancelationToken();
+                        continue;
                     }
                     catch
-                    { }
+                    {
+                        continue;
+                    }
 
 
                     // Subscriber IDs are snapshotted, so subscribers added during delivery miss
@@ -109,6 +113,9 @@ namespace Jallanor.CoreServices.MessageBus
                         });
                     }
                 }
+
+                messages.Dispose();
+                subscribtionWaitHandle.Dispose();
             }, TaskCreationOptions.LongRunning);
         }
 
@@ -198,17 +205,21 @@ namespace Jallanor.CoreServices.MessageBus
             return $"Key:{ExchangeKey.ToString()}, Total Subscribers:{subscribers.Count}";
         }
 
+        /// <summary>
+        /// Completes the queue and wakes the distributor, which then ends and releases the
+        /// collection and the handle itself.
+        /// </summary>
         public void Dispose()
         {
             subscribers.Clear();
-            messages.Dispose();
-            subscribtionWaitHandle.Dispose();
+            messages.CompleteAdding();
+            subscribtionWaitHandle.Set();
         }
     }
 
     /// <summary>
-    /// Identity of a queue: the exchange name plus the short type name. Types with the same Name in
-    /// different namespaces share a key.
+    /// Identity of a queue: the exchange name plus the full type name, so types with the same Name
+    /// in different namespaces have keys of their own.
     /// </summary>
     internal class ExchangeKey<T>
     {
@@ -217,8 +228,8 @@ namespace Jallanor.CoreServices.MessageBus
         public ExchangeKey(string exchange)
         {
             Exchange = exchange;
-            // For example, exchange "orders" with type Order gives "orders.Order".
-            Key = $"{exchange}.{typeof(T).Name}";
+            // For example, exchange "orders" with type Shop.Order gives "orders.Shop.Order".
+            Key = $"{exchange}.{typeof(T).FullName}";
         }
 
         public override bool Equals(object obj)
@@ -266,7 +277,10 @@ namespace Jallanor.CoreServices.MessageBus
             if (action == null)
                 throw new ArgumentNullException(nameof(action));
 
-            return this.CreateQueueIfNotExist<T>(exchange).Subscribe(action);
+            // Subscribe, UnSubscribe and Publish take the lock, so a queue that loses its last
+            // subscriber is not removed under a new subscription or a publish.
+            lock (locker)
+                return this.CreateQueueIfNotExist<T>(exchange).Subscribe(action);
         }
 
         public void UnSubscribe<T>(EventSubscription<T> subscription)
@@ -277,19 +291,23 @@ namespace Jallanor.CoreServices.MessageBus
 
             object storedObjectForComingType = null;
 
-            //if tryget is false, already unsubscribed or remove stored object because last subscribe was disposed.
-            if (eventQueues.TryGetValue(exchangeKey.Key, out storedObjectForComingType))
+            lock (locker)
             {
-                var eventQueue = storedObjectForComingType as EventQueue<T>;
-
-                // Unsubscribe throws on a malformed identifier before any removal.
-                eventQueue.Unsubscribe(subscription.EventIdentifier);
-
-                //check one more in case someone else put a subscribe with same key in meantime.
-                if (eventQueue.HasSubscribers == false)
+                //if tryget is false, already unsubscribed or remove stored object because last subscribe was disposed.
+                if (eventQueues.TryGetValue(exchangeKey.Key, out storedObjectForComingType))
                 {
-                    object o;
-                    eventQueues.TryRemove(eventQueue.ExchangeKey.Key, out o);
+                    var eventQueue = storedObjectForComingType as EventQueue<T>;
+
+                    // Unsubscribe throws on a malformed identifier before any removal.
+                    eventQueue.Unsubscribe(subscription.EventIdentifier);
+
+                    //check one more in case someone else put a subscribe with same key in meantime.
+                    if (eventQueue.HasSubscribers == false)
+                    {
+                        object o;
+                        eventQueues.TryRemove(eventQueue.ExchangeKey.Key, out o);
+                        eventQueue.Dispose();
+                    }
                 }
             }
         }
@@ -300,7 +318,8 @@ namespace Jallanor.CoreServices.MessageBus
         /// </summary>
         public void Publish<T>(string exchange, T message)
         {
-            this.CreateQueueIfNotExist<T>(exchange).Publish(message);
+            lock (locker)
+                this.CreateQueueIfNotExist<T>(exchange).Publish(message);
         }
 
         #region Helpers
@@ -316,11 +335,12 @@ namespace Jallanor.CoreServices.MessageBus
             }
 
             // The queue's distributor is already started here; when TryAdd loses a race, that
-            // queue is dropped without Dispose.
+            // queue is disposed, which ends its distributor.
             var eventQueue = new EventQueue<T>(exchangeKey);
             //while adding, somebody can add key for same time or remove it,(subscribe or unsubscribe) try agin.
             if (!eventQueues.TryAdd(eventQueue.ExchangeKey.Key, eventQueue))
             {
+                eventQueue.Dispose();
                 return this.CreateQueueIfNotExist<T>(exchange);
             }
 
@@ -333,8 +353,7 @@ namespace Jallanor.CoreServices.MessageBus
             {
                 foreach (var item in eventQueues.Values)
                 {
-                    // Dispose does not cancel the distributor, so its Take or WaitOne then faces
-                    // disposed objects.
+                    // Dispose ends the distributor, which releases the queue's objects itself.
                     if (item is IDisposable d)
                         d.Dispose();
                 }

@@ -64,10 +64,17 @@ namespace Jallanor.CoreServices.Polling
 
                         cancellationToken.ThrowIfCancellationRequested();
 
-                        Operation.Invoke();
-
-                        if (WaitPolicy == WaitPolicy.InvokeThenWait)
-                            await Task.Delay(Interval, cancellationToken).ConfigureAwait(true);
+                        // InvokeThenWait delays after a failed run too, so a failing Operation
+                        // does not spin.
+                        try
+                        {
+                            Operation.Invoke();
+                        }
+                        finally
+                        {
+                            if (WaitPolicy == WaitPolicy.InvokeThenWait)
+                                await Task.Delay(Interval, cancellationToken).ConfigureAwait(true);
+                        }
 
                         cancellationToken.ThrowIfCancellationRequested();
                     }

@@ -36,8 +36,8 @@ namespace Jallanor.CoreServices.Storage
         }
 
         /// <summary>
-        /// This is a prefix match on the joined string, so "user" also removes "username.x"
-        /// entries. The key is not validated here.
+        /// Removes every section of the key: a prefix match on the joined string, separator
+        /// included, so "user" does not remove "username.x" entries. The key is not validated here.
         /// </summary>
         public void RemoveByKey(string key)
         {
@@ -45,7 +45,7 @@ namespace Jallanor.CoreServices.Storage
             {
                 // Removing while enumerating Keys is only allowed from .NET Core 3.0 on, where
                 // Remove does not invalidate the enumerator.
-                foreach (var keyToRemove in storage.Keys.Where(x => x.StartsWith(key)))
+                foreach (var keyToRemove in storage.Keys.Where(x => x.StartsWith(key + ".")))
                     storage.Remove(keyToRemove);
             }
         }
@@ -77,9 +77,10 @@ namespace Jallanor.CoreServices.Storage
 
         public void Dispose() => Clear();
 
-        /// <summary>
-        /// Clear does not take the lock, unlike the other members.
-        /// </summary>
-        public void Clear() => storage.Clear();
+        public void Clear()
+        {
+            lock (locker)
+                storage.Clear();
+        }
     }
 }
