@@ -86,6 +86,7 @@ namespace Jallanor.Tests
 
             Assert.Equal("PD:132", new DewAutoAggressivenessLevel(5).ToCommand());
             Assert.Equal(10, new DewAutoAggressivenessLevel((byte)255).Level);
+            Assert.Equal(12.5, new Voltage("12500").Value);
         }
 
         [Fact]

@@ -67,16 +67,17 @@ namespace Jallanor.Engine.CommunicationChannel
 
         /// <summary>
         /// Prefers the serial port when present; otherwise takes the first dictionary entry. With
-        /// no channels it returns early and the previous active channel stays as it was.
+        /// no channels there is no active channel.
         /// </summary>
         void CalculateActiveChannel()
         {
-            if (!channels.Any())
-                return;
-
             var oldchannel = activeChannel;
 
-            if (channels.ContainsKey(ChannelTypes.SerialPort))
+            if (!channels.Any())
+            {
+                activeChannel = null;
+            }
+            else if (channels.ContainsKey(ChannelTypes.SerialPort))
             {
                 activeChannel = channels[ChannelTypes.SerialPort];
             }
@@ -124,11 +125,12 @@ namespace Jallanor.Engine.CommunicationChannel
 
                 OnChannelAdded(channel);
 
-                // A channel added after Open is opened at once, so it joins in the router's open
-                // state. The channel must implement IOpenableCommunicationChannel.
+                // A channel added after Open is opened at once through Open, so it joins in the
+                // router's open state and a Wi-Fi channel gets its signal poll. The channel must
+                // implement IOpenableCommunicationChannel.
                 if (_isRouterOpen)
                 {
-                    (channel as IOpenableCommunicationChannel).Open();
+                    Open();
                 }
 
                 // This runs after the channel is added and opened, so adding a serial port always
@@ -149,8 +151,9 @@ namespace Jallanor.Engine.CommunicationChannel
                     {
                         pollingService.Add($"{nameof(CommunicationChannelRouter)}.{PollingKey}", TimeSpan.FromSeconds(5), () =>
                          {
-                             // Checked again on each tick because the Wi-Fi channel may be removed
-                             // between polls.
+                             // Checked again on each tick, under the lock, because the Wi-Fi channel
+                             // may be removed between polls.
+                             lock (this.locker)
                              if (channels.ContainsKey(ChannelTypes.TCP_WIFI))
                              {
                                  var signalstregth = channels[ChannelTypes.TCP_WIFI].Send(":WL?#").ParseResponse().Split(':')[1].ParseSafeToInt();
@@ -169,12 +172,15 @@ namespace Jallanor.Engine.CommunicationChannel
         }
 
         /// <summary>
-        /// Closes the channels but keeps them registered, so a later Open reopens the same set.
+        /// Closes the channels but keeps them registered, so a later Open reopens the same set. The
+        /// Wi-Fi signal poll stops, and a later Open starts it again.
         /// </summary>
         public void Close()
         {
             lock (this.locker)
             {
+                pollingService.Remove($"{nameof(CommunicationChannelRouter)}.{PollingKey}");
+
                 foreach (var channel in channels)
                 {
                     (channel.Value as ICloseableCommunicationChannel).Close();
@@ -215,7 +221,7 @@ namespace Jallanor.Engine.CommunicationChannel
         }
 
         /// <summary>
-        /// May return null when no channel was ever added. It can also return a channel that was
+        /// May return null when no channel is registered. It can also return a channel that was
         /// just closed.
         /// </summary>
         public ICommunicationChannel GetChannel()

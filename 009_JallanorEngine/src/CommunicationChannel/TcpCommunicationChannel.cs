@@ -19,6 +19,7 @@ namespace Jallanor.Engine.CommunicationChannel
 
         NetworkStream NetworkStream;
         StreamWriter StreamWriter;
+        StreamReader StreamReader;
 
         private readonly ILogger<TcpCommunicationChannel> logger;
 
@@ -83,6 +84,7 @@ namespace Jallanor.Engine.CommunicationChannel
                 {
                     AutoFlush = true
                 };
+                StreamReader = new StreamReader(NetworkStream);
 
                 logger.Trace("TCP Connected.");
             }
@@ -161,15 +163,14 @@ namespace Jallanor.Engine.CommunicationChannel
             lock (this.locker)
             {
 
-                if (!IsInitialized())
-                {
-                    Initialize();
-                }
-
                 // Open is idempotent when the socket is already connected.
-                if (TcpClient.Connected)
+                if (IsInitialized() && TcpClient.Connected)
                     return;
 
+                // A client whose earlier connect failed or timed out cannot connect again, so it is
+                // closed and a new one made.
+                Disconnect();
+                Initialize();
                 Connect();
             }
         }
@@ -190,10 +191,9 @@ namespace Jallanor.Engine.CommunicationChannel
                 ReEstablishTcpConnection(() =>
                 {
                     StreamWriter.WriteLine(cmd);
-                    // A new reader is created on every call, so any bytes it buffers beyond the
-                    // first line are lost to the next exchange.
-                    StreamReader streamReader = new StreamReader(NetworkStream);
-                    data = streamReader.ReadLine();
+                    // One reader per connection, so bytes it buffers beyond the first line stay
+                    // for the next exchange.
+                    data = StreamReader.ReadLine();
                 });
 
                 return data;
@@ -231,9 +231,8 @@ namespace Jallanor.Engine.CommunicationChannel
                 {
                     StreamWriter.WriteLine(cmd);
                     var bytes = new byte[count];
-                    // A single Read may return fewer than count bytes. The unfilled bytes stay
-                    // zero and become NUL characters in the string.
-                    NetworkStream.Read(bytes, 0, count);
+                    // Reads until count bytes have come, however many segments they arrive in.
+                    NetworkStream.ReadExactly(bytes, 0, count);
                     data = System.Text.Encoding.ASCII.GetString(bytes);
                 });
 

@@ -86,13 +86,17 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
 
             var tcpChannel = sender as TcpCommunicationChannel;
 
-            // A default KeyValuePair is returned when nothing matches, so the null Value check
-            // stands for not found.
-            var connectedDevice = this.connectedDevices.Where(x => x.Value.Channel.Equals(tcpChannel)).FirstOrDefault();
-            if (connectedDevice.Value != null)
+            // Under attachlocker, like Attatch, since the channel raises this on its own thread.
+            lock (this.attachlocker)
             {
-                this.Detatch(connectedDevice.Value.DeviceID);
-                this.logger.Warn($"Device:[{connectedDevice.Value.DeviceID}]  Devicename:[{connectedDevice.Value.Name}] forcibly detatched. Reason unstable channel detected.");
+                // A default KeyValuePair is returned when nothing matches, so the null Value check
+                // stands for not found.
+                var connectedDevice = this.connectedDevices.Where(x => x.Value.Channel.Equals(tcpChannel)).FirstOrDefault();
+                if (connectedDevice.Value != null)
+                {
+                    this.Detatch(connectedDevice.Value.DeviceID);
+                    this.logger.Warn($"Device:[{connectedDevice.Value.DeviceID}]  Devicename:[{connectedDevice.Value.Name}] forcibly detatched. Reason unstable channel detected.");
+                }
             }
         }
 
@@ -117,9 +121,10 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
                 // method returns.
                 foreach (var rule in this.deviceLocatorRuleRepository.GetByMatchingDeviceIDToDeviceIDFragment(deviceID))
                 {
+                    ICommunicationChannel channel = null;
                     try
                     {
-                        ICommunicationChannel channel = this.channelFactory(IPAddress.Parse(ip), rule.Port);
+                        channel = this.channelFactory(IPAddress.Parse(ip), rule.Port);
                         (channel as IOpenableCommunicationChannel).Open();
 
                         string res = string.Empty;
@@ -219,16 +224,21 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
 
                             return;
                         }
+
+                        // Not acknowledged after three tries: the channel is closed.
+                        (channel as ICloseableCommunicationChannel).Close();
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        this.logger.Debug(e, $"Rule.DeviceName:[{rule.DeviceName}] DeviceID:[{deviceID}] at IP:[{ip}] not attached.");
+                        (channel as ICloseableCommunicationChannel)?.Close();
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Unknown ids are ignored. This is not under attachlocker.
+        /// Unknown ids are ignored. The caller holds attachlocker.
         /// </summary>
         private void Detatch(string deviceid)
         {

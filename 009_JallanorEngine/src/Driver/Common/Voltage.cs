@@ -4,8 +4,8 @@ using System.Globalization;
 namespace Jallanor.Engine.Driver.Common
 {
     /// <summary>
-    /// Double input is stored as given, while string input is parsed and stored as its absolute
-    /// value.
+    /// Double input is stored as given, while string input is parsed as millivolts and stored in
+    /// volts as its absolute value.
     /// </summary>
     public class Voltage
     {
@@ -34,7 +34,7 @@ namespace Jallanor.Engine.Driver.Common
             {
                 if (!double.IsNaN(result))
                 {
-                    Value = Math.Abs(result);
+                    Value = Math.Abs(result) / 1000;
                 }
             }
             else

@@ -145,35 +145,39 @@ namespace Jallanor.Engine.Driver.Core
         /// <param name="e"></param>
         void DeviceLocatorManager_DeviceDisconnected(object sender, DeviceDisconnectedEventArgs e)
         {
-            // This handler does not take the lock used by the connect handler.
-            var driver = this.repository.Get(e.Device.UniqueKey) as IStandardDriver;
-            if(driver != null)
+            // The same lock as the connect handler, so the repository and the router are not
+            // changed by both at once.
+            lock (locker)
             {
-                driver.Channel.Router.RemoveChannel(e.Device.Channel.ChannelType);
+                var driver = this.repository.Get(e.Device.UniqueKey) as IStandardDriver;
+                if(driver != null)
+                {
+                    driver.Channel.Router.RemoveChannel(e.Device.Channel.ChannelType);
                 
-                // While other channels are still open, the driver stays alive and registered, and
-                // no disconnect event is sent.
-                if (driver.Channel.Router.HasAvailableChannels())
-                {
-                    return;
-                }
-                driver.Stop();
-
-                domainEventService.Publish(new DeviceDisconnected()
-                {
-                    DeviceInfo = new DeviceInfo()
+                    // While other channels are still open, the driver stays alive and registered, and
+                    // no disconnect event is sent.
+                    if (driver.Channel.Router.HasAvailableChannels())
                     {
-                        UniqueKey = e.Device.UniqueKey,
-                        Name = e.Device.Name,
-                        FullName = e.Device.FullName,
-                        DeviceID = e.Device.DeviceID,
-                        Firmware = e.Device.Firmware.ToString(),
-                        Revision = e.Device.Revision
+                        return;
                     }
-                });
+                    driver.Stop();
+
+                    domainEventService.Publish(new DeviceDisconnected()
+                    {
+                        DeviceInfo = new DeviceInfo()
+                        {
+                            UniqueKey = e.Device.UniqueKey,
+                            Name = e.Device.Name,
+                            FullName = e.Device.FullName,
+                            DeviceID = e.Device.DeviceID,
+                            Firmware = e.Device.Firmware.ToString(),
+                            Revision = e.Device.Revision
+                        }
+                    });
+                }
+                // This runs even when no IStandardDriver was found, so the key is always removed.
+                this.repository.Remove(e.Device.UniqueKey);
             }
-            // This runs even when no IStandardDriver was found, so the key is always removed.
-            this.repository.Remove(e.Device.UniqueKey);
         }
 
         /// <summary>
