@@ -12,6 +12,7 @@ using Jallanor.Engine.Driver.Core;
 using Jallanor.Engine.Driver.NYX101;
 using Jallanor.Engine.Utilities;
 using Jallanor.Messages.Event;
+using Jallanor.Messages.RJes.Exceptions;
 using Xunit;
 
 namespace Jallanor.Tests
@@ -98,6 +99,16 @@ namespace Jallanor.Tests
             Assert.Throws<Exception>(() => new Hotspot("NYX", "short"));
             Assert.Throws<Exception>(() => new Hotspot("NYX#1", "password1"));
             Assert.Throws<Exception>(() => new Hotspot("NYXé", "password1"));
+        }
+
+        [Fact]
+        public void JallanorExceptionFormatsCopiesOfASharedMessage()
+        {
+            var shared = new ExceptionMessage { Code = "1101", Description = "No driver for {0}." };
+            Assert.Equal("No driver for A.", new JallanorException(shared, "A").DataError.Single().Description);
+            Assert.Equal("No driver for B.", shared.Format("B").Description);
+            var wrapped = new JallanorException(shared, new FormatException("bad {reply}"), "C");
+            Assert.Equal(new[] { "0000->bad {reply}", "1101->No driver for C." }, wrapped.DataError.Select(e => e.ToString()));
         }
 
         [Fact]

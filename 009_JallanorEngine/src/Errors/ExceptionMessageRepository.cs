@@ -3,8 +3,7 @@ using Jallanor.Messages.RJes.Exceptions;
 namespace Jallanor.Shared.Common.Exceptions
 {
     /// <summary>
-    /// The coded error messages. JallanorException formats a message in place, so every read hands
-    /// out a new instance.
+    /// The coded error messages; every read hands out a new instance.
     /// </summary>
     public static class ExceptionMessageRepository
     {

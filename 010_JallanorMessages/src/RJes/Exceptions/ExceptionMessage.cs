@@ -13,13 +13,12 @@ namespace Jallanor.Messages.RJes.Exceptions
         public string Description { get; set; }
 
         /// <summary>
-        /// Formats Description in place and returns the same instance, so a shared ExceptionMessage
-        /// keeps the formatted text after the first call.
+        /// Returns a new instance with the formatted Description, so a shared ExceptionMessage keeps
+        /// its own text.
         /// </summary>
         public ExceptionMessage Format(params object[] messagesArg)
         {
-            Description = string.Format(Description, messagesArg);
-            return this;
+            return new ExceptionMessage() { Code = Code, Description = string.Format(Description, messagesArg) };
         }
 
         /// <summary>

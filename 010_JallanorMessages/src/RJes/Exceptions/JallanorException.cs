@@ -33,8 +33,8 @@ namespace Jallanor.Messages.RJes.Exceptions
         }
 
         /// <summary>
-        /// An inner exception is recorded first under code "0000" with its own message, then the
-        /// given message is formatted and added.
+        /// An inner exception is recorded first under code "0000" with its own message, unformatted,
+        /// then the given message is formatted and added.
         /// </summary>
         public JallanorException(ExceptionMessage message, Exception inner = null, params object[] messagesArgs)
             : base(string.Empty, inner)
@@ -43,7 +43,7 @@ namespace Jallanor.Messages.RJes.Exceptions
 
             // Processa internal error
             if (inner != null)
-                AddError("0000", inner.Message);
+                dataErrors.Add(new ExceptionMessage() { Code = "0000", Description = inner.Message });
             AddError(message, messagesArgs);
         }
 
@@ -59,11 +59,9 @@ namespace Jallanor.Messages.RJes.Exceptions
 
         public JallanorException AddError(ExceptionMessage message, params object[] messagesArgs)
         {
-            // This formats the passed instance itself, so a shared message object is changed for
-            // every later user; a description with braces that match no argument makes
-            // string.Format throw FormatException.
-            message.Description = string.Format(message.Description, messagesArgs);
-            dataErrors.Add(message);
+            // A formatted copy is added, so a shared message object stays as it was; a description
+            // with braces that match no argument makes string.Format throw FormatException.
+            dataErrors.Add(message.Format(messagesArgs));
             return this;
         }
 
