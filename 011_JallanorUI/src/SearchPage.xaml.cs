@@ -42,12 +42,17 @@ public partial class SearchPage : ContentPage
                     var lat = driver.GetLatitude()?.Result;
                     var lng = driver.GetLongitude()?.Result;
                     var elv = driver.GetElevation()?.Result;
-                    // A common name that is not a Body member leaves ra and dec null.
+                    // A common name that is not a Body member has no position, which is shown as an
+                    // error.
                     if(Enum.TryParse(typeof(Body), celestialObject.CommonName, out var body))
                     {
                         var coordiantes = astronomyService.CalculateEquatorialCoordinates(DateTime.Now, lat, lng, elv, (Body)body);
                         ra = coordiantes.RightAscension;
                         dec = coordiantes.Declination;
+                    }
+                    else
+                    {
+                        throw new ArgumentException($"No position is known for {celestialObject.CommonName}.");
                     }
                 }
                 else

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Threading;
 using Microsoft.Maui.Devices.Sensors;
 using Xunit;
@@ -27,10 +28,19 @@ namespace Jallanor.Tests
         [Fact]
         public void Job07_OffersToPushAPhoneLocationThatDiffersFromTheMount()
         {
-            using var app = new AppFixture(new Location(40.4461, -79.9822, 367));
-            app.Answer("Location mismatch", true);
-            app.WaitForMount(m => m.Received.Exists(c => c.StartsWith(":St+40*26:4")) && m.Received.Exists(c => c.StartsWith(":Sg-079*58:5")) && m.Received.Contains(":Sv367#"));
-            Assert.Equal(40.446, app.Driver.GetLatitude().Result.AngleUnit.DecimalDegree, 2);
+            // A phone whose culture writes decimals with a comma.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using var app = new AppFixture(new Location(40.4461, -79.9822, 367));
+                app.Answer("Location mismatch", true);
+                app.WaitForMount(m => m.Received.Exists(c => c.StartsWith(":St+40*26:4")) && m.Received.Exists(c => c.StartsWith(":Sg-079*58:5")) && m.Received.Contains(":Sv367#"));
+                Assert.Equal(40.446, app.Driver.GetLatitude().Result.AngleUnit.DecimalDegree, 2);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
         }
 
         [Fact]

@@ -311,6 +311,21 @@ namespace Jallanor.Tests
             app.Do("tap", "label", "Cancel");
             app.WaitForMount(_ => app.Count(":Q#") > halts);
             app.WaitFor(s => s.Contains("== MainAlignPage"));
+
+            // A southern site lists only the stars above its horizon: Polaris is never among them.
+            var site = app.Driver.GetLatitude().Result.ToString();
+            try
+            {
+                app.Driver.SetLatitude("-33*52:00");
+                AtHome();
+                app.Do("tap", "button", "Begin");
+                app.WaitFor(s => s.Contains("Please select the #1 star") && Stars(s).Length > 3 && !Stars(s).Contains("Polaris"));
+                app.Do("tap", "label", "Cancel");
+            }
+            finally
+            {
+                app.Driver.SetLatitude(site);
+            }
         }
 
         [Fact]

@@ -54,6 +54,7 @@ public partial class AlignViewModel : ObservableObject
     private List<AlignStar> SelectedStarsForAlignment;
     private NYX101AggregateReport mountReport;
     private bool HasAlignBegan;
+    private readonly object beginLocker = new object();
     private List<EventSubscription<DomainEvent>> eventSubscriptions;
     private EventWaitHandle confirmCenteringEventWaitHandle;
     private CancellationTokenSource CancellationTokenSource;
@@ -152,8 +153,9 @@ public partial class AlignViewModel : ObservableObject
                 driver.GoTo(new EquatorialCoordinates(right, dec));
                 CancellationToken.ThrowIfCancellationRequested();
             }
-            catch (Exception e)
+            catch (Exception e) when (e is not OperationCanceledException)
             {
+                // A reset during the slew's start ends the task quietly; other errors are shown.
                 alertService.ShowAlert("Error", e.Message, "OK");
                 return;
             }
@@ -223,9 +225,11 @@ public partial class AlignViewModel : ObservableObject
 
     public void ResetAlignProcess()
     {
-        // Cancelling only takes effect at the next ThrowIfCancellationRequested in StarSelected.
-        // Halt stops any slew already under way.
+        // Cancelling only takes effect at the next ThrowIfCancellationRequested in StarSelected;
+        // the handle is set so a star task waiting for Confirm wakes and reaches one. Halt stops
+        // any slew already under way.
         CancellationTokenSource.Cancel();
+        confirmCenteringEventWaitHandle?.Set();
         GridAlignStarsVisibility = true;
         HasAlignBegan = false;
         ConfirmButtonVisibility = false;
@@ -234,41 +238,50 @@ public partial class AlignViewModel : ObservableObject
 
     private void BeginAlignProcess()
     {
-        // A second Begin while alignment is running changes nothing. ResetAlignProcess clears this
-        // flag so the next Begin starts a fresh run.
-        if (HasAlignBegan )
+        // Runs under a lock, so a second Begin tapped at once waits and then finds the flag set.
+        lock (beginLocker)
         {
-            return;
-        }
+            // A second Begin while alignment is running changes nothing. ResetAlignProcess clears
+            // this flag so the next Begin starts a fresh run.
+            if (HasAlignBegan )
+            {
+                return;
+            }
 
-        CancellationTokenSource = new CancellationTokenSource();
-        CancellationToken = CancellationTokenSource.Token;
+            CancellationTokenSource = new CancellationTokenSource();
+            CancellationToken = CancellationTokenSource.Token;
 
-        GridAlignStarsVisibility = true;
-        // A new handle per run, unsignalled, so a Confirm pressed in an earlier run cannot release
-        // the first wait.
-        confirmCenteringEventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+            GridAlignStarsVisibility = true;
+            // A new handle per run, unsignalled, so a Confirm pressed in an earlier run cannot
+            // release the first wait.
+            confirmCenteringEventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
 
-        Latitude = driver.GetLatitude().Result;
-        SiderealTime  = driver.GetSiderealTime().Result;
-        driver.BeginAlign(AlignStarsNumber);
+            Latitude = driver.GetLatitude().Result;
+            SiderealTime  = driver.GetSiderealTime().Result;
+            driver.BeginAlign(AlignStarsNumber);
 
-        SelectedStarsForAlignment = new List<AlignStar>();
-        InitializeAlignStarList();
+            SelectedStarsForAlignment = new List<AlignStar>();
+            InitializeAlignStarList();
 
-        AlignedStarsIndexer = 1;
-        AlignDescription = $"Please select the #{AlignedStarsIndexer} star to align.";
+            AlignedStarsIndexer = 1;
+            AlignDescription = $"Please select the #{AlignedStarsIndexer} star to align.";
 
-        // Sets the backing field directly, so no property change notification is raised.
-        newSelectedAlignStar = null;
+            // Sets the backing field directly, so no property change notification is raised.
+            newSelectedAlignStar = null;
 
-        eventSubscriptions = new List<EventSubscription<DomainEvent>>();
-        eventSubscriptions.Add(driver.Subscribe<NYX101AggregateReport>((DriverResponse<NYX101AggregateReport> evnt) =>
-        {
-            mountReport = evnt.Result;
-        }));
+            // The report subscription is made by the first run and serves every later one, so
+            // subscriptions do not pile up.
+            if (eventSubscriptions == null)
+            {
+                eventSubscriptions = new List<EventSubscription<DomainEvent>>();
+                eventSubscriptions.Add(driver.Subscribe<NYX101AggregateReport>((DriverResponse<NYX101AggregateReport> evnt) =>
+                {
+                    mountReport = evnt.Result;
+                }));
+            }
  
-        HasAlignBegan = true;
+            HasAlignBegan = true;
+        }
     }
 
 
@@ -282,9 +295,12 @@ public partial class AlignViewModel : ObservableObject
        return altaz;
     }
 
+    /// <summary>
+    /// When the driver or the catalogue fails, the error is shown and the list is empty.
+    /// </summary>
     private IEnumerable<AlignStar> GetAlignStars()
     {
-        List<AlignStar> result = null;
+        List<AlignStar> result = new List<AlignStar>();
 
         Task.Run(() =>
           {
@@ -304,9 +320,9 @@ public partial class AlignViewModel : ObservableObject
                                       RaDecToAltAzResult altaz = ConvertRaDecToAltAz(x.RA, x.DEC);
                                       Altitude aposition = altaz.Alt;
                                       Azimuth zposition = altaz.Az;
-                                      // A star is kept only if its altitude has the same sign as
-                                      // the site latitude.
-                                      if (aposition.AngleUnit.DMS.Sign != Latitude.AngleUnit.DMS.Sign)
+                                      // A star is kept only if it stands above the horizon, in
+                                      // either hemisphere.
+                                      if (aposition.AngleUnit.DMS.Sign != Jallanor.Engine.Driver.Common.AngleMeasurement.Sign.Positive)
                                       {
                                           return false;
                                       }
@@ -317,8 +333,7 @@ public partial class AlignViewModel : ObservableObject
                                       {
                                           return false;
                                       }
-                                      // The displayed altitude always carries a plus sign, even
-                                      // when the DMS value is negative.
+                                      // The displayed altitude carries a plus sign.
                                       x.Alt = aposition.AngleUnit.DMS.ToShortFormat().Replace("-", "+"); ;
                                       x.AltitudeDecimalDegrees = aposition.AngleUnit.DecimalDegree;
                                       x.Az = zposition.AngleUnit.DMS.ToShortFormat();
@@ -332,7 +347,10 @@ public partial class AlignViewModel : ObservableObject
                       result.Remove(star);
                   }
               }
-              catch (Exception) { }
+              catch (Exception e)
+              {
+                  alertService.ShowAlert("Error", e.Message, "OK");
+              }
           }).Wait();
         return result;
     }

@@ -41,7 +41,9 @@ namespace Jallanor.UI.ViewModel
                     }
                     catch (Exception)
                     {
-
+                        // A failed search shows no objects rather than the previous ones.
+                        CelestialObjects = new List<Model.CelestialObject>();
+                        Title = "0 Object(s)";
                     }
                     break;
                 case "CatalogName":

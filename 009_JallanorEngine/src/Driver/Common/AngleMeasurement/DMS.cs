@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Jallanor.Engine.Driver.Common.AngleMeasurement
 {
@@ -86,14 +87,15 @@ namespace Jallanor.Engine.Driver.Common.AngleMeasurement
         public string ToCustomFormat(string degreeFormat, string degreeDelimiter, string minuteFormat, string minuteDelimiter, string secondFormat, string secondDelimiter)
         {
             // The sign symbol is written once in front, since Degree, Minute and Second are all
-            // stored as magnitudes.
+            // stored as magnitudes. Seconds take a dot whatever the culture, as the mount reads
+            // them.
             string sign = this.Sign.ToSymbol();
 
             return string.Format("{0}{1}{2}{3}{4}{5}{6}", 
                 sign, 
                 this.Degree.ToString(degreeFormat), degreeDelimiter, 
                 this.Minute.ToString(minuteFormat), minuteDelimiter, 
-                this.Second.ToString(secondFormat), secondDelimiter
+                this.Second.ToString(secondFormat, CultureInfo.InvariantCulture), secondDelimiter
             );
         }
 

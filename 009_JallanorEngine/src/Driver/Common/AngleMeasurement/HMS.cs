@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Jallanor.Engine.Driver.Common.AngleMeasurement
 {
@@ -76,11 +77,11 @@ namespace Jallanor.Engine.Driver.Common.AngleMeasurement
         public string ToCustomFormat(string degreeFormat, string degreeDelimiter, string minuteFormat, string minuteDelimiter, string secondFormat, string secondDelimiter)
         {
             // The parameter names say degree but format the Hour; there is no sign placeholder, so
-            // output is always unsigned.
+            // output is always unsigned. Seconds take a dot whatever the culture.
             return string.Format("{0}{1}{2}{3}{4}{5}",
                 this.Hour.ToString(degreeFormat), degreeDelimiter,
                 this.Minute.ToString(minuteFormat), minuteDelimiter,
-                this.Second.ToString(secondFormat), secondDelimiter
+                this.Second.ToString(secondFormat, CultureInfo.InvariantCulture), secondDelimiter
             );
         }
 
