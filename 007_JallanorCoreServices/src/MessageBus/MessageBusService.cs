@@ -334,13 +334,12 @@ namespace Jallanor.CoreServices.MessageBus
                 return storedObjectForComingType as EventQueue<T>;
             }
 
-            // The queue's distributor is already started here; when TryAdd loses a race, that
-            // queue is disposed, which ends its distributor.
+            // The queue's distributor is already started here. Callers hold the lock, so TryAdd
+            // does not lose a race to another new queue for this key.
             var eventQueue = new EventQueue<T>(exchangeKey);
             //while adding, somebody can add key for same time or remove it,(subscribe or unsubscribe) try agin.
             if (!eventQueues.TryAdd(eventQueue.ExchangeKey.Key, eventQueue))
             {
-                eventQueue.Dispose();
                 return this.CreateQueueIfNotExist<T>(exchange);
             }
 
