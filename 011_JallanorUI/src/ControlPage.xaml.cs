@@ -112,8 +112,8 @@ public partial class ControlPage : ContentPage
 
                         try
                         {
-                            // Commas are swapped for dots in the longitude text only, so a comma
-                            // decimal separator from the current culture does not reach the mount.
+                            // DMS writes seconds with a dot in any culture, so the swap of commas
+                            // for dots finds none; the driver writes the mount's text itself.
                             driver.SetLongitude(newLongitude.AngleUnit.DMS.ToString().Replace(',', '.'));
                         }
                         catch (Exception ex)
