@@ -19,7 +19,7 @@ namespace DevExpress.Android.Charts
 	/// third argument names the invoker type the runtime uses to wrap a Java object that arrives as
 	/// IDrawable. Renaming either side breaks that lookup at run time, not at build time.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/Drawable", "", "DevExpress.Android.Charts.IDrawableInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/Drawable", "", "DevExpress.Android.Charts.IDrawableInvoker")]
 	public interface IDrawable : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/DrawingListener", "", "DevExpress.Android.Charts.IDrawingListenerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/DrawingListener", "", "DevExpress.Android.Charts.IDrawingListenerInvoker")]
 	public interface IDrawingListener : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace DevExpress.Android.Charts
 	/// point through per-index getters like GetValue. Implementations cross the Java boundary once
 	/// per Load rather than once per point.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/FastXYData", "", "DevExpress.Android.Charts.IFastXYDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/FastXYData", "", "DevExpress.Android.Charts.IFastXYDataInvoker")]
 	public interface IFastXYData : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace DevExpress.Android.Charts
 	/// same int, so for any valid index an implementation must answer consistently across open,
 	/// high, low and close.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/FinancialSeriesData", "", "DevExpress.Android.Charts.IFinancialSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/FinancialSeriesData", "", "DevExpress.Android.Charts.IFinancialSeriesDataInvoker")]
 	public interface IFinancialSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/HintListener", "", "DevExpress.Android.Charts.IHintListenerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/HintListener", "", "DevExpress.Android.Charts.IHintListenerInvoker")]
 	public interface IHintListener : global::Android.Runtime.IJavaObject {
 
 		[global::Android.Runtime.Register ("onHide", "()V", "GetOnHideHandler:DevExpress.Android.Charts.IHintListenerInvoker, DevExpress.Android.Charts")]
@@ -114,7 +114,7 @@ namespace DevExpress.Android.Charts
 		/// The hint details arrive as a bound HintInfo wrapper over the Java object. OnHide takes
 		/// no argument.
 		/// </summary>
-		[global::Android.Runtime.Register ("onShow", "(Lcom/devexpress/braroria/HintInfo;)V", "GetOnShow_Lcom_devexpress_braroria_HintInfo_Handler:DevExpress.Android.Charts.IHintListenerInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("onShow", "(Lcom/devexpress/dxcharts/HintInfo;)V", "GetOnShow_Lcom_devexpress_dxcharts_HintInfo_Handler:DevExpress.Android.Charts.IHintListenerInvoker, DevExpress.Android.Charts")]
 		void OnShow (global::DevExpress.Android.Charts.HintInfo p0);
 
 	}
@@ -124,7 +124,7 @@ namespace DevExpress.Android.Charts
 	/// plain, range, stacked and weighted series alike. Its only per-point input is the index, so
 	/// colors cannot depend on the point's values here.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/IndexBasedCustomPointColorizer", "", "DevExpress.Android.Charts.IIndexBasedCustomPointColorizerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/IndexBasedCustomPointColorizer", "", "DevExpress.Android.Charts.IIndexBasedCustomPointColorizerInvoker")]
 	public interface IIndexBasedCustomPointColorizer : global::DevExpress.Android.Charts.IPointColorizer, global::DevExpress.Android.Charts.IRangePointColorizer, global::DevExpress.Android.Charts.IStackedPointColorizer, global::DevExpress.Android.Charts.IWeightedPointColorizer {
 
 		/// <summary>
@@ -132,7 +132,7 @@ namespace DevExpress.Android.Charts
 		/// listed in the legend through this provider.
 		/// </summary>
 		global::DevExpress.Android.Charts.ILegendItemProvider LegendItemProvider {
-			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/braroria/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IIndexBasedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
+			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/dxcharts/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IIndexBasedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/LegendItemProvider", "", "DevExpress.Android.Charts.ILegendItemProviderInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/LegendItemProvider", "", "DevExpress.Android.Charts.ILegendItemProviderInvoker")]
 	public interface ILegendItemProvider : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
@@ -154,12 +154,12 @@ namespace DevExpress.Android.Charts
 			[global::Android.Runtime.Register ("getLegendItemCount", "()I", "GetGetLegendItemCountHandler:DevExpress.Android.Charts.ILegendItemProviderInvoker, DevExpress.Android.Charts")] get;
 		}
 
-		[global::Android.Runtime.Register ("getLegendItem", "(I)Lcom/devexpress/braroria/CustomLegendItem;", "GetGetLegendItem_IHandler:DevExpress.Android.Charts.ILegendItemProviderInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getLegendItem", "(I)Lcom/devexpress/dxcharts/CustomLegendItem;", "GetGetLegendItem_IHandler:DevExpress.Android.Charts.ILegendItemProviderInvoker, DevExpress.Android.Charts")]
 		global::DevExpress.Android.Charts.CustomLegendItem GetLegendItem (int p0);
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/NumericSeriesData", "", "DevExpress.Android.Charts.INumericSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/NumericSeriesData", "", "DevExpress.Android.Charts.INumericSeriesDataInvoker")]
 	public interface INumericSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		int DataCount {
@@ -178,7 +178,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/PieSeriesData", "", "DevExpress.Android.Charts.IPieSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/PieSeriesData", "", "DevExpress.Android.Charts.IPieSeriesDataInvoker")]
 	public interface IPieSeriesData : global::Android.Runtime.IJavaObject {
 
 		int DataCount {
@@ -196,19 +196,19 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/PointTextProvider", "", "DevExpress.Android.Charts.IPointTextProviderInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/PointTextProvider", "", "DevExpress.Android.Charts.IPointTextProviderInvoker")]
 	public interface IPointTextProvider : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
 		/// The return value is a Java String ("Ljava/lang/String;") and is produced once for each
 		/// point passed in.
 		/// </summary>
-		[global::Android.Runtime.Register ("getText", "(Lcom/devexpress/braroria/SeriesPointInfo;)Ljava/lang/String;", "GetGetText_Lcom_devexpress_braroria_SeriesPointInfo_Handler:DevExpress.Android.Charts.IPointTextProviderInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getText", "(Lcom/devexpress/dxcharts/SeriesPointInfo;)Ljava/lang/String;", "GetGetText_Lcom_devexpress_dxcharts_SeriesPointInfo_Handler:DevExpress.Android.Charts.IPointTextProviderInvoker, DevExpress.Android.Charts")]
 		string GetText (global::DevExpress.Android.Charts.SeriesPointInfo p0);
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/QualitativeSeriesData", "", "DevExpress.Android.Charts.IQualitativeSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/QualitativeSeriesData", "", "DevExpress.Android.Charts.IQualitativeSeriesDataInvoker")]
 	public interface IQualitativeSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		int DataCount {
@@ -226,23 +226,23 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeCustomPointColorizer", "", "DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeCustomPointColorizer", "", "DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker")]
 	public interface IRangeCustomPointColorizer : global::DevExpress.Android.Charts.IRangePointColorizer {
 
 		global::DevExpress.Android.Charts.ILegendItemProvider LegendItemProvider {
-			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/braroria/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
+			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/dxcharts/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
 		}
 
 		/// <summary>
 		/// The color is returned as a JNI int, computed from the range point info instead of an
 		/// index.
 		/// </summary>
-		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/braroria/ColoredRangePointInfo;)I", "GetGetColor_Lcom_devexpress_braroria_ColoredRangePointInfo_Handler:DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/dxcharts/ColoredRangePointInfo;)I", "GetGetColor_Lcom_devexpress_dxcharts_ColoredRangePointInfo_Handler:DevExpress.Android.Charts.IRangeCustomPointColorizerInvoker, DevExpress.Android.Charts")]
 		int GetColor (global::DevExpress.Android.Charts.ColoredRangePointInfo p0);
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeDateTimeSeriesData", "", "DevExpress.Android.Charts.IRangeDateTimeSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeDateTimeSeriesData", "", "DevExpress.Android.Charts.IRangeDateTimeSeriesDataInvoker")]
 	public interface IRangeDateTimeSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		int DataCount {
@@ -264,7 +264,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeNumericSeriesData", "", "DevExpress.Android.Charts.IRangeNumericSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeNumericSeriesData", "", "DevExpress.Android.Charts.IRangeNumericSeriesDataInvoker")]
 	public interface IRangeNumericSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		int DataCount {
@@ -282,7 +282,7 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/RangeQualitativeSeriesData", "", "DevExpress.Android.Charts.IRangeQualitativeSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/RangeQualitativeSeriesData", "", "DevExpress.Android.Charts.IRangeQualitativeSeriesDataInvoker")]
 	public interface IRangeQualitativeSeriesData : global::DevExpress.Android.Charts.IXYSeriesData {
 
 		int DataCount {
@@ -300,10 +300,10 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/SelectionChangedListener", "", "DevExpress.Android.Charts.ISelectionChangedListenerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/SelectionChangedListener", "", "DevExpress.Android.Charts.ISelectionChangedListenerInvoker")]
 	public interface ISelectionChangedListener : global::Android.Runtime.IJavaObject {
 
-		[global::Android.Runtime.Register ("onSelectionChanged", "(Lcom/devexpress/braroria/SelectionChangedInfo;)V", "GetOnSelectionChanged_Lcom_devexpress_braroria_SelectionChangedInfo_Handler:DevExpress.Android.Charts.ISelectionChangedListenerInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("onSelectionChanged", "(Lcom/devexpress/dxcharts/SelectionChangedInfo;)V", "GetOnSelectionChanged_Lcom_devexpress_dxcharts_SelectionChangedInfo_Handler:DevExpress.Android.Charts.ISelectionChangedListenerInvoker, DevExpress.Android.Charts")]
 		void OnSelectionChanged (global::DevExpress.Android.Charts.SelectionChangedInfo p0);
 
 	}
@@ -313,7 +313,7 @@ namespace DevExpress.Android.Charts
 	/// batch and full-reload forms let a change be reported at the narrowest scope that applies.
 	/// OnReloaded and OnItemAdded take no index.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/SeriesDataChangedListener", "", "DevExpress.Android.Charts.ISeriesDataChangedListenerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/SeriesDataChangedListener", "", "DevExpress.Android.Charts.ISeriesDataChangedListenerInvoker")]
 	public interface ISeriesDataChangedListener : global::Android.Runtime.IJavaObject {
 
 		[global::Android.Runtime.Register ("onItemAdded", "()V", "GetOnItemAddedHandler:DevExpress.Android.Charts.ISeriesDataChangedListenerInvoker, DevExpress.Android.Charts")]
@@ -349,44 +349,44 @@ namespace DevExpress.Android.Charts
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/SeriesLabelTextProvider", "", "DevExpress.Android.Charts.ISeriesLabelTextProviderInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/SeriesLabelTextProvider", "", "DevExpress.Android.Charts.ISeriesLabelTextProviderInvoker")]
 	public interface ISeriesLabelTextProvider : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
 		/// This receives the label values base type, so one provider serves every series kind that
 		/// produces labels.
 		/// </summary>
-		[global::Android.Runtime.Register ("getText", "(Lcom/devexpress/braroria/SeriesLabelValuesBase;)Ljava/lang/String;", "GetGetText_Lcom_devexpress_braroria_SeriesLabelValuesBase_Handler:DevExpress.Android.Charts.ISeriesLabelTextProviderInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getText", "(Lcom/devexpress/dxcharts/SeriesLabelValuesBase;)Ljava/lang/String;", "GetGetText_Lcom_devexpress_dxcharts_SeriesLabelValuesBase_Handler:DevExpress.Android.Charts.ISeriesLabelTextProviderInvoker, DevExpress.Android.Charts")]
 		string GetText (global::DevExpress.Android.Charts.SeriesLabelValuesBase p0);
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/StackedCustomPointColorizer", "", "DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/StackedCustomPointColorizer", "", "DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker")]
 	public interface IStackedCustomPointColorizer : global::DevExpress.Android.Charts.IStackedPointColorizer {
 
 		global::DevExpress.Android.Charts.ILegendItemProvider LegendItemProvider {
-			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/braroria/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
+			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/dxcharts/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
 		}
 
 		/// <summary>
 		/// The stacked colorizer receives the stacked point info and returns an int color.
 		/// </summary>
-		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/braroria/ColoredStackedPointInfo;)I", "GetGetColor_Lcom_devexpress_braroria_ColoredStackedPointInfo_Handler:DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/dxcharts/ColoredStackedPointInfo;)I", "GetGetColor_Lcom_devexpress_dxcharts_ColoredStackedPointInfo_Handler:DevExpress.Android.Charts.IStackedCustomPointColorizerInvoker, DevExpress.Android.Charts")]
 		int GetColor (global::DevExpress.Android.Charts.ColoredStackedPointInfo p0);
 
 	}
 
-	[global::Android.Runtime.Register ("com/devexpress/braroria/WeightedCustomPointColorizer", "", "DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/WeightedCustomPointColorizer", "", "DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker")]
 	public interface IWeightedCustomPointColorizer : global::DevExpress.Android.Charts.IWeightedPointColorizer {
 
 		global::DevExpress.Android.Charts.ILegendItemProvider LegendItemProvider {
-			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/braroria/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
+			[global::Android.Runtime.Register ("getLegendItemProvider", "()Lcom/devexpress/dxcharts/LegendItemProvider;", "GetGetLegendItemProviderHandler:DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker, DevExpress.Android.Charts")] get;
 		}
 
 		/// <summary>
 		/// The weighted colorizer receives the weighted point info and returns an int color.
 		/// </summary>
-		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/braroria/ColoredWeightedPointInfo;)I", "GetGetColor_Lcom_devexpress_braroria_ColoredWeightedPointInfo_Handler:DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker, DevExpress.Android.Charts")]
+		[global::Android.Runtime.Register ("getColor", "(Lcom/devexpress/dxcharts/ColoredWeightedPointInfo;)I", "GetGetColor_Lcom_devexpress_dxcharts_ColoredWeightedPointInfo_Handler:DevExpress.Android.Charts.IWeightedCustomPointColorizerInvoker, DevExpress.Android.Charts")]
 		int GetColor (global::DevExpress.Android.Charts.ColoredWeightedPointInfo p0);
 
 	}
@@ -395,7 +395,7 @@ namespace DevExpress.Android.Charts
 	/// This extends the date-time series data and adds only GetWeight, so every other member comes
 	/// from the base interface and must answer for the same index.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/WeightedDateTimeSeriesData", "", "DevExpress.Android.Charts.IWeightedDateTimeSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/WeightedDateTimeSeriesData", "", "DevExpress.Android.Charts.IWeightedDateTimeSeriesDataInvoker")]
 	public interface IWeightedDateTimeSeriesData : global::DevExpress.Android.Charts.IDateTimeSeriesData {
 
 		/// <summary>
@@ -410,7 +410,7 @@ namespace DevExpress.Android.Charts
 	/// This is the numeric counterpart of the weighted date-time data. It adds GetWeight on top of
 	/// INumericSeriesData.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/WeightedNumericSeriesData", "", "DevExpress.Android.Charts.IWeightedNumericSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/WeightedNumericSeriesData", "", "DevExpress.Android.Charts.IWeightedNumericSeriesDataInvoker")]
 	public interface IWeightedNumericSeriesData : global::DevExpress.Android.Charts.INumericSeriesData {
 
 		[global::Android.Runtime.Register ("getWeight", "(I)D", "GetGetWeight_IHandler:DevExpress.Android.Charts.IWeightedNumericSeriesDataInvoker, DevExpress.Android.Charts")]
@@ -422,7 +422,7 @@ namespace DevExpress.Android.Charts
 	/// This is the category-argument counterpart, adding GetWeight on top of
 	/// IQualitativeSeriesData.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/devexpress/braroria/WeightedQualitativeSeriesData", "", "DevExpress.Android.Charts.IWeightedQualitativeSeriesDataInvoker")]
+	[global::Android.Runtime.Register ("com/devexpress/dxcharts/WeightedQualitativeSeriesData", "", "DevExpress.Android.Charts.IWeightedQualitativeSeriesDataInvoker")]
 	public interface IWeightedQualitativeSeriesData : global::DevExpress.Android.Charts.IQualitativeSeriesData {
 
 		[global::Android.Runtime.Register ("getWeight", "(I)D", "GetGetWeight_IHandler:DevExpress.Android.Charts.IWeightedQualitativeSeriesDataInvoker, DevExpress.Android.Charts")]
