@@ -17,7 +17,6 @@ namespace DevExpress.Maui.Editors.Internal {
 		/// Layout changes from the native group are not acted on.
 		/// </summary>
 		public void OnLayoutChanged() {
-		  return;
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace DevExpress.Maui.Editors.Internal {
 					return DXCheckBoxPosition.Bottom;
 				default:
 					// Any value outside the four defined positions throws.
-					throw new ArgumentOutOfRangeException(nameof(value), $"The specified value is not supported.");
+					throw new ArgumentOutOfRangeException(nameof(value), "The specified value is not supported.");
 			}
 		}
 		/// <summary>

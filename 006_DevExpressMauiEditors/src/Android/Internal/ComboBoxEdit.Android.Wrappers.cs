@@ -81,7 +81,7 @@ abstract class CollectionViewOwnerWrapper<TItemsEditBase> : Java.Lang.Object, IC
     where TItemsEditBase : ItemsEditBase {
     public abstract bool HasValue { get; }
     public abstract void ClearValue();
-    public CollectionViewOwnerWrapper(TItemsEditBase element, Context b) {
+    public CollectionViewOwnerWrapper(TItemsEditBase element, Context context) {
         Element = element;
     }
     public bool IsDataSourceEmpty => Element.CollectionWrapper.Count == 0;

@@ -79,7 +79,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             defaultBottomFontTextSize = 0f;
             defaultLabelFontTextSize = 0f;
             Controller.IconClickedHandlerChanged += IconClickedHandlerChanged;
-            boxModeChangedListener = new BoxModeChangedListener(new WeakReference<EditBase>((EditBase)Element), new WeakReference<Context>(Control.Context));
+            boxModeChangedListener = new BoxModeChangedListener(new WeakReference<EditBase>(Element), new WeakReference<Context>(Control.Context));
             Control.SetOnBoxMarginChangedListener(boxModeChangedListener);
             // Rendering is suspended while every property is pushed. This keeps the control from
             // redrawing once per setter during the initial sync.
@@ -335,7 +335,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             }
             if(font == Microsoft.Maui.Font.Default) {
                 Control.TextTypeface = defaultTextTypeface;
-                Control.SetTextSize(ComplexUnitType.Px, defaultFontTextSize); ;
+                Control.SetTextSize(ComplexUnitType.Px, defaultFontTextSize);
             } else {
                 Control.TextTypeface = font.ConvertToTypeface(Element);
                 Control.SetTextSize(ComplexUnitType.Sp, font.GetSize());
@@ -441,11 +441,11 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             Control.CornerMode = Element.CornerMode.ToAndroid();
         }
         void UpdateCornerRadius() {
-            CornerRadius corderRadius = ActualAppearance.CornerRadius;
-            Control.SetTopLeftCornerRadius((float)corderRadius.TopLeft, ComplexUnitType.Dip);
-            Control.SetTopRightCornerRadius((float)corderRadius.TopRight, ComplexUnitType.Dip);
-            Control.SetBottomLeftCornerRadius((float)corderRadius.BottomLeft, ComplexUnitType.Dip);
-            Control.SetBottomRightCornerRadius((float)corderRadius.BottomRight, ComplexUnitType.Dip);
+            CornerRadius cornerRadius = ActualAppearance.CornerRadius;
+            Control.SetTopLeftCornerRadius((float)cornerRadius.TopLeft, ComplexUnitType.Dip);
+            Control.SetTopRightCornerRadius((float)cornerRadius.TopRight, ComplexUnitType.Dip);
+            Control.SetBottomLeftCornerRadius((float)cornerRadius.BottomLeft, ComplexUnitType.Dip);
+            Control.SetBottomRightCornerRadius((float)cornerRadius.BottomRight, ComplexUnitType.Dip);
         }
         void UpdateBoxBackgroundColor() {
             Control.BoxBackgroundColor = (int)ActualAppearance.BackgroundColor.ToAndroid();

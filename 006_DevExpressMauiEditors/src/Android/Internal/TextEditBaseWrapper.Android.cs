@@ -100,8 +100,8 @@ namespace DevExpress.Maui.Editors.Android.Internal {
                 if(Element != null && !Element.IsReadOnly) {
                     // When SelectionOnFocus is set the cursor is moved only if the control
                     // actually took focus.
-                    var requesFocusResult = Element.SelectionOnFocus ? Control.RequestFocus() : true;
-                    if(requesFocusResult) {
+                    var requestFocusResult = Element.SelectionOnFocus ? Control.RequestFocus() : true;
+                    if(requestFocusResult) {
                         int value = Element.CursorPosition;
                         Control.SetSelection(value, value);
                     }
@@ -187,8 +187,8 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             }
 
             if(!Element.IsReadOnly) {
-                var requesFocusResult = Element.SelectionOnFocus ? Control.RequestFocus() : true;
-                if(requesFocusResult)
+                var requestFocusResult = Element.SelectionOnFocus ? Control.RequestFocus() : true;
+                if(requestFocusResult)
                     Control.SetSelection(start, end);
             }
         }
