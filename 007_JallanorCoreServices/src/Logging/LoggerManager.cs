@@ -39,12 +39,12 @@ namespace Jallanor.CoreServices.Logging
             else
                 config.AddRule(LogLevel.Info, LogLevel.Fatal, logfile);
 
-            var errorHighLightRoleForConsole = new ConsoleRowHighlightingRule()
+            var errorHighlightRuleForConsole = new ConsoleRowHighlightingRule()
             {
                 Condition = ConditionParser.ParseExpression("level == LogLevel.Error"),
                 ForegroundColor = ConsoleOutputColor.Magenta,
             };
-            var warnHighLightRoleForConsole = new ConsoleRowHighlightingRule()
+            var warnHighlightRuleForConsole = new ConsoleRowHighlightingRule()
             {
                 Condition = ConditionParser.ParseExpression("level == LogLevel.Warn"),
                 ForegroundColor = ConsoleOutputColor.Yellow,
@@ -61,30 +61,30 @@ namespace Jallanor.CoreServices.Logging
             // warn rules, which are always added.
             if (verbose)
             {
-                var debugHighLightRoleForConsole = new ConsoleRowHighlightingRule()
+                var debugHighlightRuleForConsole = new ConsoleRowHighlightingRule()
                 {
                     Condition = ConditionParser.ParseExpression("level == LogLevel.Debug"),
                     ForegroundColor = ConsoleOutputColor.Black,
                     BackgroundColor = ConsoleOutputColor.Green
                 };
 
-                var tracehighLightRoleForConsole = new ConsoleRowHighlightingRule()
+                var traceHighlightRuleForConsole = new ConsoleRowHighlightingRule()
                 {
                     Condition = ConditionParser.ParseExpression("level == LogLevel.Trace"),
                     ForegroundColor = ConsoleOutputColor.Black,
                     BackgroundColor = ConsoleOutputColor.Cyan,
                 };
 
-                logConsole.RowHighlightingRules.Add(tracehighLightRoleForConsole);
-                logConsole.RowHighlightingRules.Add(debugHighLightRoleForConsole);
+                logConsole.RowHighlightingRules.Add(traceHighlightRuleForConsole);
+                logConsole.RowHighlightingRules.Add(debugHighlightRuleForConsole);
 
                 config.AddRule(LogLevel.Trace, LogLevel.Fatal, logConsole);
             }
             else
                 config.AddRule(LogLevel.Info, LogLevel.Fatal, logConsole);
 
-            logConsole.RowHighlightingRules.Add(errorHighLightRoleForConsole);
-            logConsole.RowHighlightingRules.Add(warnHighLightRoleForConsole);
+            logConsole.RowHighlightingRules.Add(errorHighlightRuleForConsole);
+            logConsole.RowHighlightingRules.Add(warnHighlightRuleForConsole);
 
             return config;
         }

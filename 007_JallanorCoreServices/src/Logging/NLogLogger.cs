@@ -7,15 +7,14 @@ namespace Jallanor.CoreServices.Logging
     /// <summary>
     /// The logger is named after the generic argument's short type name.
     /// </summary>
-    public class NLogLogger<LoggerName> : ILogger<LoggerName>
+    public class NLogLogger<T> : ILogger<T>
     {
         private readonly string loggerName;
         private readonly Logger logger;
 
         public NLogLogger()
         {
-            // typeof(...).Name is never null, so the fallback to "" never applies.
-            loggerName = typeof(LoggerName).Name ?? "";
+            loggerName = typeof(T).Name;
             logger = NLog.LogManager.GetLogger(loggerName);
         }
 

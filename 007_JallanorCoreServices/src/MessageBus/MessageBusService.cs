@@ -168,8 +168,7 @@ namespace Jallanor.CoreServices.MessageBus
 
                 if (subscribers.ContainsKey(id))
                 {
-                    Action<T> action;
-                    subscribers.TryRemove(id, out action);
+                    subscribers.TryRemove(id, out _);
                 }
                 else
                     return;
@@ -304,8 +303,7 @@ namespace Jallanor.CoreServices.MessageBus
                     //check one more in case someone else put a subscribe with same key in meantime.
                     if (eventQueue.HasSubscribers == false)
                     {
-                        object o;
-                        eventQueues.TryRemove(eventQueue.ExchangeKey.Key, out o);
+                        eventQueues.TryRemove(eventQueue.ExchangeKey.Key, out _);
                         eventQueue.Dispose();
                     }
                 }

@@ -23,7 +23,7 @@ namespace Jallanor.CoreServices.Polling
         public WaitPolicy WaitPolicy { get; private set; }
 
         public PollingAction(
-            string iD,
+            string id,
             TimeSpan interval,
             Action operation,
             ILogger logger,
@@ -31,7 +31,7 @@ namespace Jallanor.CoreServices.Polling
         {
             WaitPolicy = waitPolicy;
             this.logger = logger;
-            ID = iD;
+            ID = id;
             Interval = interval;
             Operation = operation;
         }

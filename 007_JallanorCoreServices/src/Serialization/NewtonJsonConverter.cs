@@ -17,14 +17,13 @@ namespace Jallanor.CoreServices.Serialization
         {
             // A new resolver is built on every call, so contract metadata is not cached between
             // calls.
-            var jsonSetting = new ContractResolverWithPrivates();
+            var contractResolver = new ContractResolverWithPrivates();
             var config = new JsonSerializerSettings
             {
                 ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
-                ContractResolver = jsonSetting
+                ContractResolver = contractResolver
             };
-            var result = JsonConvert.DeserializeObject<TResult>(value, config);
-            return result;
+            return JsonConvert.DeserializeObject<TResult>(value, config);
         }
 
         public object Deserialize(string value, Type type)

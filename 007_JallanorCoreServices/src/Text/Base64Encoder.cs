@@ -25,8 +25,7 @@ namespace Jallanor.CoreServices.Text
         public string Decode(string base64)
         {
             // Throws FormatException when the input is not valid Base64.
-            var encodedString = Convert.FromBase64String(base64);
-            return encoding.GetString(encodedString);
+            return encoding.GetString(Convert.FromBase64String(base64));
         }
     }
 }
