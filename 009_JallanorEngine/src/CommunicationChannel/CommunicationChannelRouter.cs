@@ -107,8 +107,7 @@ namespace Jallanor.Engine.CommunicationChannel
             {
                 foreach (var channel in channels)
                 {
-                    IChannelInfo channelInfo = (IChannelInfo)channel.Value;
-                    yield return channelInfo;
+                    yield return (IChannelInfo)channel.Value;
                 }
             }
         }

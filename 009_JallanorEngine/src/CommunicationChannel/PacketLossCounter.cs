@@ -54,7 +54,7 @@ namespace Jallanor.Engine.CommunicationChannel
             lock (this.locker)
             {
                 if (_counter > 0)
-                    this.logger.Trace($"Packet loss counter reset.");
+                    this.logger.Trace("Packet loss counter reset.");
                 _counter = 0;
             }
         }

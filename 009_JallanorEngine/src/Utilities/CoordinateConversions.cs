@@ -33,23 +33,23 @@ namespace Jallanor.Engine.Utilities
         /// </summary>
         public static Altitude ConvertToAltitude(RightAscension ra, Declination dec, SiderealTime localSiderealTime, Latitude latitude)
         {
-            var L = localSiderealTime.AngleUnit.DecimalDegree;
-            var T = ra.AngleUnit.DecimalDegree;
+            var siderealDegrees = localSiderealTime.AngleUnit.DecimalDegree;
+            var rightAscensionDegrees = ra.AngleUnit.DecimalDegree;
             // Hour angle in degrees is local sidereal time minus right ascension. Values below
             // zero or above 360 are fine because only its cosine is used.
-            var e = L - T;
-            var Lat = latitude.AngleUnit.DecimalDegree;
-            var d = dec.AngleUnit.DecimalDegree;
-            var X = System.Math.Cos(DegreesToRadians(e));
-            var Y = System.Math.Sin(DegreesToRadians(Lat));
-            var Z = System.Math.Cos(DegreesToRadians(Lat));
-            var A = System.Math.Sin(DegreesToRadians(d));
-            var B = System.Math.Cos(DegreesToRadians(d));
+            var hourAngle = siderealDegrees - rightAscensionDegrees;
+            var latitudeDegrees = latitude.AngleUnit.DecimalDegree;
+            var declinationDegrees = dec.AngleUnit.DecimalDegree;
+            var cosHourAngle = System.Math.Cos(DegreesToRadians(hourAngle));
+            var sinLatitude = System.Math.Sin(DegreesToRadians(latitudeDegrees));
+            var cosLatitude = System.Math.Cos(DegreesToRadians(latitudeDegrees));
+            var sinDeclination = System.Math.Sin(DegreesToRadians(declinationDegrees));
+            var cosDeclination = System.Math.Cos(DegreesToRadians(declinationDegrees));
             // The Asin result stays within -90..+90 degrees, so the altitude can never leave that
             // range.
-            var altR = System.Math.Asin((A * Y) + (B * Z * X));
-            var altD = RadiansToDegrees(altR);
-            return new Driver.Common.CoordinateSystem.Altitude(Driver.Common.AngleMeasurement.AngleUnit.FromDD(altD));
+            var altitudeRadians = System.Math.Asin((sinDeclination * sinLatitude) + (cosDeclination * cosLatitude * cosHourAngle));
+            var altitudeDegrees = RadiansToDegrees(altitudeRadians);
+            return new Driver.Common.CoordinateSystem.Altitude(Driver.Common.AngleMeasurement.AngleUnit.FromDD(altitudeDegrees));
         }
 
         /// <summary>
@@ -58,47 +58,47 @@ namespace Jallanor.Engine.Utilities
         /// </summary>
         public static RaDecToAltAzResult ConvertRaDecToAltAz(RightAscension ra, Declination dec, SiderealTime lst, Latitude lat)
         {
-            var f = lst.AngleUnit.DecimalDegree;
-            var t = ra.AngleUnit.DecimalDegree;
+            var siderealDegrees = lst.AngleUnit.DecimalDegree;
+            var rightAscensionDegrees = ra.AngleUnit.DecimalDegree;
 
-            var e = f - t;
-            var Y = System.Math.Cos(DegreesToRadians(e));
-            var X = System.Math.Sin(DegreesToRadians(e));
-            var M = System.Math.Sin(DegreesToRadians(lat.AngleUnit.DecimalDegree));
-            var Z = System.Math.Cos(DegreesToRadians(lat.AngleUnit.DecimalDegree));
-            var C = System.Math.Sin(DegreesToRadians(dec.AngleUnit.DecimalDegree));
-            var A = System.Math.Cos(DegreesToRadians(dec.AngleUnit.DecimalDegree));
+            var hourAngle = siderealDegrees - rightAscensionDegrees;
+            var cosHourAngle = System.Math.Cos(DegreesToRadians(hourAngle));
+            var sinHourAngle = System.Math.Sin(DegreesToRadians(hourAngle));
+            var sinLatitude = System.Math.Sin(DegreesToRadians(lat.AngleUnit.DecimalDegree));
+            var cosLatitude = System.Math.Cos(DegreesToRadians(lat.AngleUnit.DecimalDegree));
+            var sinDeclination = System.Math.Sin(DegreesToRadians(dec.AngleUnit.DecimalDegree));
+            var cosDeclination = System.Math.Cos(DegreesToRadians(dec.AngleUnit.DecimalDegree));
 
             // Sine of the altitude. Example: with dec 90 and lat 90 this gives 1, so the altitude
             // is 90.
-            var SIN_A = (C * M) + (A * Z * Y);
-            var r = RadiansToDegrees(System.Math.Asin(SIN_A));
+            var sinAltitude = (sinDeclination * sinLatitude) + (cosDeclination * cosLatitude * cosHourAngle);
+            var altitudeDegrees = RadiansToDegrees(System.Math.Asin(sinAltitude));
 
-            var COS_A = System.Math.Cos(DegreesToRadians(r));
+            var cosAltitude = System.Math.Cos(DegreesToRadians(altitudeDegrees));
             // The divisor is cos(alt) * cos(lat). It becomes zero at the zenith or at a pole,
             // which turns the result into infinity or NaN. Rounding can also push the ratio
             // slightly past ±1, and then Acos returns NaN.
-            var a = RadiansToDegrees(System.Math.Acos((C - (SIN_A * M)) / (COS_A * Z)));
-            var Az = 0.0d;
+            var azimuthFromAcos = RadiansToDegrees(System.Math.Acos((sinDeclination - (sinAltitude * sinLatitude)) / (cosAltitude * cosLatitude)));
+            var azimuthDegrees = 0.0d;
 
             // A positive sin(HA) means the object is west of the meridian, so the azimuth is
-            // mirrored to 360 - a. Example: a = 100 gives an azimuth of 260.
-            if (System.Math.Sign(X) > 0)
+            // mirrored to 360 minus the acos result. Example: 100 gives an azimuth of 260.
+            if (System.Math.Sign(sinHourAngle) > 0)
             {
-                Az = 360 - a;
+                azimuthDegrees = 360 - azimuthFromAcos;
             }
             else
             {
-                Az = a;
+                azimuthDegrees = azimuthFromAcos;
             }
 
-            var Alt = Driver.Common.AngleMeasurement.AngleUnit.FromDD(r);
-            var Az360 = Driver.Common.AngleMeasurement.AngleUnit.FromDD(Az);
+            var altitude = Driver.Common.AngleMeasurement.AngleUnit.FromDD(altitudeDegrees);
+            var azimuth = Driver.Common.AngleMeasurement.AngleUnit.FromDD(azimuthDegrees);
 
             return new RaDecToAltAzResult
             {
-                Alt = new Altitude(Alt),
-                Az = new Azimuth(Az360)
+                Alt = new Altitude(altitude),
+                Az = new Azimuth(azimuth)
             };
         }
     }

@@ -35,8 +35,6 @@ namespace Jallanor.Engine.DeviceLocator.Abstractions
             // A missing key is allowed; the disconnect is passed on either way.
             if (this.connectedDevices.ContainsKey(e.Device.UniqueKey))
             {
-                var device = this.connectedDevices[e.Device.UniqueKey];
-
                 this.connectedDevices.Remove(e.Device.UniqueKey);
             }
 

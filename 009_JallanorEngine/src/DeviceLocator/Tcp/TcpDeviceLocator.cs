@@ -53,7 +53,7 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
             this.connectedDevices = new Dictionary<string, Device>();
         }
 
-        private async Task StartUdpDiscoveryAsync()
+        private async Task StartDiscoveryAsync()
         {
             try
             {
@@ -213,8 +213,7 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
 
                             sw.Stop();
 
-                            var t = sw.Elapsed;
-                            this.logger.Trace($"DeviceID:[{deviceID}], Discover Time:[{t.TotalSeconds}]");
+                            this.logger.Trace($"DeviceID:[{deviceID}], Discover Time:[{sw.Elapsed.TotalSeconds}]");
 
                             (channel as TcpCommunicationChannel).UnstableChannelDetected += UnstableChannelDetectedHandler;
 
@@ -255,7 +254,7 @@ namespace Jallanor.Engine.DeviceLocator.Tcp
 
         public override void Start()
         {
-            _ = Task.Run(StartUdpDiscoveryAsync);
+            _ = Task.Run(StartDiscoveryAsync);
         }
 
         public override void Stop()

@@ -63,8 +63,8 @@ namespace Jallanor.Engine.Driver.Core
                     // This assumes every stored driver implements IStandardDriver. Otherwise the
                     // cast gives null and the next line throws.
                     var driver = monitored as IStandardDriver;
-                    var channelRouer = driver.Channel.Router;
-                    channelRouer.AddChannel(e.Device.Channel);
+                    var channelRouter = driver.Channel.Router;
+                    channelRouter.AddChannel(e.Device.Channel);
                     return;
                 }
                 else
@@ -74,8 +74,8 @@ namespace Jallanor.Engine.Driver.Core
                     using (var lifetimeScope = this.dependencyContainer.BeginLifetimeScope($"DriverManager.{e.Device.Name}.{e.Device.UniqueKey}"))
                     {
                         var device = e.Device;
-                        var channelRouer = lifetimeScope.Resolve<ICommunicationChannelRouter>();
-                        channelRouer.AddChannel(e.Device.Channel);
+                        var channelRouter = lifetimeScope.Resolve<ICommunicationChannelRouter>();
+                        channelRouter.AddChannel(e.Device.Channel);
 
                         var driverContext = lifetimeScope.Resolve<DriverContext>();
                         var proxy = lifetimeScope.Resolve<ICommunicationChannelProxy>();
@@ -213,8 +213,7 @@ namespace Jallanor.Engine.Driver.Core
         /// </summary>
         public IEnumerable<T> GetDriversOf<T>() where T : class
         {
-            var monitored = this.repository.GetAll();
-            foreach(var item in monitored)
+            foreach(var item in this.repository.GetAll())
             {
                 var instance = item as T;
                 if (instance != null)
@@ -240,8 +239,7 @@ namespace Jallanor.Engine.Driver.Core
         /// </summary>
         public void StartAllI2CMasterDrivers()
         {
-            var im = this.repository.GetAllI2CMasterDrivers();
-            foreach(var driver in im)
+            foreach(var driver in this.repository.GetAllI2CMasterDrivers())
             {
                 try
                 {
@@ -256,8 +254,7 @@ namespace Jallanor.Engine.Driver.Core
 
         public void StopAllI2CMasterDrivers()
         {
-            var im = this.repository.GetAllI2CMasterDrivers();
-            foreach (var driver in im)
+            foreach (var driver in this.repository.GetAllI2CMasterDrivers())
             {
                 try
                 {

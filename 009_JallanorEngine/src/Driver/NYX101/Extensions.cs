@@ -34,7 +34,7 @@ namespace Jallanor.Engine.Driver.NYX101
         {
             if (value.EndsWith("#") == false)
             {
-                throw new System.Exception($"Invalid response from driver:" + value);
+                throw new System.Exception("Invalid response from driver:" + value);
             }
             return value.Replace("#", "");
         }

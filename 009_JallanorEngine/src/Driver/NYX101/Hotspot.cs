@@ -8,8 +8,8 @@ namespace Jallanor.Engine.Driver.NYX101
         {
             // Expects "ssid:password". Text with no ":" throws, and anything after a second ":" is
             // dropped.
-            var ssdi_password = value.Split(':');
-            return new Hotspot(ssdi_password[0], ssdi_password[1]);
+            var ssidAndPassword = value.Split(':');
+            return new Hotspot(ssidAndPassword[0], ssidAndPassword[1]);
         }
 
         public Hotspot(string ssid, string password)

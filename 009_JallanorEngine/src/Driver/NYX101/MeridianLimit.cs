@@ -35,7 +35,7 @@ namespace Jallanor.Engine.Driver.NYX101
             return $"SXE9,{this.East}".ToCmd();
         }
 
-        public string ToWestLimtiCommand()
+        public string ToWestLimitCommand()
         {
             return $"SXEA,{this.West}".ToCmd();
         }

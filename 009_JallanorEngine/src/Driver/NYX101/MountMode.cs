@@ -9,7 +9,6 @@ namespace Jallanor.Engine.Driver.NYX101
         }
         public string ToCommand()
         {
-            string cmd = string.Empty;
             switch (this.Mode)
             {
                 case MountModes.Equatorial:
@@ -18,7 +17,7 @@ namespace Jallanor.Engine.Driver.NYX101
                     return "SXEM,3".ToCmd();
                 default:
                     // Unlisted modes return an empty string with no ":#" framing.
-                    return cmd;
+                    return string.Empty;
             }
         }
     }

@@ -496,7 +496,7 @@ namespace Jallanor.Engine.Driver.NYX101
         {
             var meridianLimit = new MeridianLimit(east, west);
             this.Execute(meridianLimit.ToEastLimitCommand(), ExceptionMessageRepository._2007);
-            this.Execute(meridianLimit.ToWestLimtiCommand(), ExceptionMessageRepository._2007);
+            this.Execute(meridianLimit.ToWestLimitCommand(), ExceptionMessageRepository._2007);
             return this.Respond(meridianLimit);
         }
 

@@ -11,8 +11,7 @@ namespace Jallanor.Engine.Driver.NYX101
             // from the given message; any other reply passes through unchanged.
             if (value.Equals("0"))
             {
-                var exception = new Exception().AsJallanorException(exceptionMessage);
-                throw exception;
+                throw new Exception().AsJallanorException(exceptionMessage);
             }
             return value;
         }

@@ -22,7 +22,7 @@ namespace Jallanor.Engine.Driver.NYX101
 
         public string ToCommand()
         {
-            var command = $"Mg";
+            var command = "Mg";
 
             // A direction outside the four cases adds no letter, so the command becomes "Mg"
             // followed by the digits alone.

@@ -22,11 +22,7 @@ namespace Jallanor.Engine.Driver.NYX101
         {
             get
             {
-                string hour = $"{Hour.ToString("00")}";
-                string mimute = $"{Minute.ToString("00")}";
-                string second = $"{Second.ToString("00")}";
-
-                return $"{hour}:{mimute}:{second}";
+                return $"{Hour.ToString("00")}:{Minute.ToString("00")}:{Second.ToString("00")}";
             }
         }
 

@@ -14,13 +14,12 @@ namespace Jallanor.Engine.Driver.NYX101
             // The expected format is "SSID,signal,secure"; fewer than three fields throws, and an
             // SSID that contains a comma shifts the fields.
             var parsedListOfString = value.Split(',');
-            var result = new WifiInfo()
+            return new WifiInfo()
             {
                 SSID = parsedListOfString[0],
                 SignalStrength = parsedListOfString[1].ParseSafeToInt(),
                 IsSecure = parsedListOfString[2].Trim() == "0" ? false : true,
             };
-            return result;
         }
 
         public string SSID { get; private set; }

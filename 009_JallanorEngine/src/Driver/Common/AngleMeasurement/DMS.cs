@@ -15,15 +15,13 @@ namespace Jallanor.Engine.Driver.Common.AngleMeasurement
         /// </summary>
         public DMS(double value)
         {
-            double LocalValue = value;
-
             // The sign is taken before Math.Abs so the parts below are always non-negative; zero
             // input maps to the Sign value for 0.
-            this.Sign = (Sign)Math.Sign(LocalValue);
-            LocalValue = Math.Abs(LocalValue);
+            this.Sign = (Sign)Math.Sign(value);
+            double absvalue = Math.Abs(value);
 
-            double degrees = Math.Truncate(LocalValue);
-            double minutes = (LocalValue - Math.Truncate(degrees)) * 60;
+            double degrees = Math.Truncate(absvalue);
+            double minutes = (absvalue - Math.Truncate(degrees)) * 60;
             // Rounding can lift seconds to 60.00, e.g. 0.99999999 gives 59.99999964, which rounds
             // to 60.
             double seconds = Math.Round((minutes - Math.Truncate(minutes)) * 60, 2);

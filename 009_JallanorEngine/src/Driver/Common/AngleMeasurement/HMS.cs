@@ -68,18 +68,18 @@ namespace Jallanor.Engine.Driver.Common.AngleMeasurement
         /// <summary>
         /// Format an HMS (Hour, Minute, Second) value as your wish.
         /// </summary>
-        /// <param name="degreeFormat">C# double-ToString() format default info: https://msdn.microsoft.com/en-us/library/kfsatb94(v=vs.110).aspx </param>
-        /// <param name="degreeDelimiter">A string value to delimit hour and minutes, default: ":"</param>
+        /// <param name="hourFormat">C# double-ToString() format default info: https://msdn.microsoft.com/en-us/library/kfsatb94(v=vs.110).aspx </param>
+        /// <param name="hourDelimiter">A string value to delimit hour and minutes, default: ":"</param>
         /// <param name="minuteFormat">C# double-ToString() format default info: https://msdn.microsoft.com/en-us/library/kfsatb94(v=vs.110).aspx </param>
         /// <param name="minuteDelimiter">A string value to delimit minute and seconds, default: ":"</param>
         /// <param name="secondFormat">C# double-ToString() format default info: https://msdn.microsoft.com/en-us/library/kfsatb94(v=vs.110).aspx </param>
         /// <param name="secondDelimiter">A string value to delimit ending of string, default: ""</param>
-        public string ToCustomFormat(string degreeFormat, string degreeDelimiter, string minuteFormat, string minuteDelimiter, string secondFormat, string secondDelimiter)
+        public string ToCustomFormat(string hourFormat, string hourDelimiter, string minuteFormat, string minuteDelimiter, string secondFormat, string secondDelimiter)
         {
-            // The parameter names say degree but format the Hour; there is no sign placeholder, so
-            // output is always unsigned. Seconds take a dot whatever the culture.
+            // There is no sign placeholder, so output is always unsigned. Seconds take a dot
+            // whatever the culture.
             return string.Format("{0}{1}{2}{3}{4}{5}",
-                this.Hour.ToString(degreeFormat), degreeDelimiter,
+                this.Hour.ToString(hourFormat), hourDelimiter,
                 this.Minute.ToString(minuteFormat), minuteDelimiter,
                 this.Second.ToString(secondFormat, CultureInfo.InvariantCulture), secondDelimiter
             );
