@@ -41,7 +41,7 @@ public partial class ControlPage : ContentPage
 
     private void switch_toggled(object sender, ToggledEventArgs e)
     {
-        controlViewModel.UpdateControlDirection(switch_rotate_90.IsToggled, switch_reverse_ns.IsToggled, switch_reverse_sw.IsToggled);
+        controlViewModel.UpdateControlDirection(switch_rotate_90.IsToggled, switch_reverse_ns.IsToggled, switch_reverse_ew.IsToggled);
     }
 
 
@@ -74,20 +74,19 @@ public partial class ControlPage : ContentPage
             var driver_Latitude = driver.GetLatitude().Result;
             var driver_Longitude = driver.GetLongitude().Result;
 
-            // Despite the name, true means the positions differ and an update is offered.
-            bool need_not_update = false;
+            bool need_update = false;
             // Both values are compared at two decimal places, about a kilometre; e.g. 51.504 and
             // 51.496 both round to 51.50 and count as equal.
             if (Math.Round(driver_Latitude.AngleUnit.DecimalDegree, 2) != Math.Round(location.Latitude, 2))
             {
-                need_not_update = true;
+                need_update = true;
             }
             if (Math.Round(driver_Longitude.AngleUnit.DecimalDegree, 2) != Math.Round(location.Longitude, 2))
             {
-                need_not_update = true;
+                need_update = true;
             }
 
-            if(need_not_update)
+            if(need_update)
             {
                 // The prompt is queued on the dispatcher, so the finally block below clears the
                 // flag before the user answers.
@@ -112,9 +111,7 @@ public partial class ControlPage : ContentPage
 
                         try
                         {
-                            // DMS writes seconds with a dot in any culture, so the swap of commas
-                            // for dots finds none; the driver writes the mount's text itself.
-                            driver.SetLongitude(newLongitude.AngleUnit.DMS.ToString().Replace(',', '.'));
+                            driver.SetLongitude(newLongitude.AngleUnit.DMS.ToString());
                         }
                         catch (Exception ex)
                         {

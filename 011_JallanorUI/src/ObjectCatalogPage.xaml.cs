@@ -25,6 +25,6 @@ public partial class ObjectCatalogPage : ContentPage
         };
         // The "//" prefix makes this an absolute route, so navigation replaces the stack instead
         // of pushing onto it.
-        await Shell.Current.GoToAsync($"//Search", true, shellParameters);
+        await Shell.Current.GoToAsync("//Search", true, shellParameters);
     }
 }

@@ -27,7 +27,7 @@ public partial class SearchPage : ContentPage
     private async void TapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
     {
         var celestialObject = e.Parameter as CelestialObject;
-        var isConfirmed = await alertService.ShowConfirmationAsync("Confirm Slew", $"Slew to target {celestialObject.DispalyName} ?", "Yes", "No");
+        var isConfirmed = await alertService.ShowConfirmationAsync("Confirm Slew", $"Slew to target {celestialObject.DisplayName} ?", "Yes", "No");
         if(isConfirmed)
         {
             RightAscension ra = null;
@@ -46,9 +46,9 @@ public partial class SearchPage : ContentPage
                     // error.
                     if(Enum.TryParse(typeof(Body), celestialObject.CommonName, out var body))
                     {
-                        var coordiantes = astronomyService.CalculateEquatorialCoordinates(DateTime.Now, lat, lng, elv, (Body)body);
-                        ra = coordiantes.RightAscension;
-                        dec = coordiantes.Declination;
+                        var coordinates = astronomyService.CalculateEquatorialCoordinates(DateTime.Now, lat, lng, elv, (Body)body);
+                        ra = coordinates.RightAscension;
+                        dec = coordinates.Declination;
                     }
                     else
                     {
@@ -59,7 +59,6 @@ public partial class SearchPage : ContentPage
                 {
                     // Stored decimal-degree coordinates are converted to angle units before
                     // building right ascension and declination.
-                    var angle = Engine.Driver.Common.AngleMeasurement.AngleUnit.FromDD(celestialObject.DDRa);
                     ra = RightAscension.FromString(Engine.Driver.Common.AngleMeasurement.AngleUnit.FromDD(celestialObject.DDRa).DMS.ToShortFormat());
                     dec = new Declination(Engine.Driver.Common.AngleMeasurement.AngleUnit.FromDD(celestialObject.DDDec));
                 }

@@ -123,7 +123,7 @@ public static class Extension
     public static string ReplaceAt(this string value, int position, string replacement)
     {
         // Swaps out one character; the position must be inside the string or Remove throws.
-        return value.Remove(position, 1).Insert(position, replacement.ToString());
+        return value.Remove(position, 1).Insert(position, replacement);
     }
 
 }

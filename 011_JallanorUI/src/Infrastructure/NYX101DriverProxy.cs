@@ -56,7 +56,7 @@ namespace Jallanor.UI.Infrastructure
             {
                 return action();
             }
-            catch (JallanorException ps)
+            catch (JallanorException exception)
             {
                 // User feedback is built here, before the error is passed on, so the alert appears
                 // even though the caller still gets the failure.
@@ -65,7 +65,7 @@ namespace Jallanor.UI.Infrastructure
                     StringBuilder sb = new StringBuilder();
                     // Each DataError entry adds at most one line to the alert. Entries are kept in
                     // the order the exception lists them.
-                    foreach (ExceptionMessage msg in ps.DataError)
+                    foreach (ExceptionMessage msg in exception.DataError)
                     {
                         // Entries with code "0000" are left out of the alert. Only descriptions
                         // carrying any other code are shown.
@@ -86,7 +86,7 @@ namespace Jallanor.UI.Infrastructure
                 }
                 // The original JallanorException is raised again after the alert, so every proxy method
                 // still fails for its caller.
-                throw ps;
+                throw exception;
             }
         }
         public DriverResponse<Reboot> RebootDevice()

@@ -8,7 +8,7 @@ public class CelestialObject
 {
     public string CatalogName { get; set; }
     public string CommonName { get; set; }
-    public string DispalyName { get; set; }
+    public string DisplayName { get; set; }
     public double DDRa { get; set; }
     public double DDDec { get; set; }
     public string DMSRa { get; set; }

@@ -12,11 +12,11 @@ public class CelestialObjectRepository : ICelestialObjectRepository
 {
     private class CatalogFile
     {
-        public List<CelecstialObjectBaseGroup> Groups { get; set; }
+        public List<CelestialObjectBaseGroup> Groups { get; set; }
         public List<string[]> Objects { get; set; }
     }
 
-    private readonly List<CelecstialObjectBaseGroup> groups;
+    private readonly List<CelestialObjectBaseGroup> groups;
     private readonly List<CelestialObject> objects;
 
     public CelestialObjectRepository(IJsonConverter jsonConverter)
@@ -38,7 +38,7 @@ public class CelestialObjectRepository : ICelestialObjectRepository
         {
             CatalogName = catalogName,
             CommonName = commonName,
-            DispalyName = name == commonName ? name : $"{name} {commonName}".Trim(),
+            DisplayName = name == commonName ? name : $"{name} {commonName}".Trim(),
             DMSRa = ra,
             DMSDec = dec,
             DDRa = hasPlace ? RightAscension.FromString(ra).AngleUnit.DecimalHours : 0,
@@ -52,7 +52,7 @@ public class CelestialObjectRepository : ICelestialObjectRepository
         return Task.FromResult<IEnumerable<CelestialObject>>(objects);
     }
 
-    public IEnumerable<CelecstialObjectBaseGroup> GetBaseGroups()
+    public IEnumerable<CelestialObjectBaseGroup> GetBaseGroups()
     {
         return groups;
     }

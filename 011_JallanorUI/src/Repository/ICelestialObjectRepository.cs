@@ -10,6 +10,6 @@ public interface ICelestialObjectRepository
 {
     Task<IEnumerable<CelestialObject>> GetAllAsync();
 
-    IEnumerable<CelecstialObjectBaseGroup> GetBaseGroups();
+    IEnumerable<CelestialObjectBaseGroup> GetBaseGroups();
     IEnumerable<CelestialObject> GetAlignStarsList();
 }

@@ -142,15 +142,15 @@ public partial class AlignViewModel : ObservableObject
 
             // Goto selected AlignStar with eye-piece
 
-            RightAscension right = null;
+            RightAscension ra = null;
             Declination dec = null;
 
             try
             {
                 CancellationToken.ThrowIfCancellationRequested();
-                right = RightAscension.FromString(newSelectedAlignStar.RA);
+                ra = RightAscension.FromString(newSelectedAlignStar.RA);
                 dec = Declination.FromString(newSelectedAlignStar.DEC);
-                driver.GoTo(new EquatorialCoordinates(right, dec));
+                driver.GoTo(new EquatorialCoordinates(ra, dec));
                 CancellationToken.ThrowIfCancellationRequested();
             }
             catch (Exception e) when (e is not OperationCanceledException)
@@ -287,12 +287,11 @@ public partial class AlignViewModel : ObservableObject
 
     private RaDecToAltAzResult ConvertRaDecToAltAz(string ravalue, string decvalue)
     {
-        RightAscension right = RightAscension.FromString(ravalue);
+        RightAscension ra = RightAscension.FromString(ravalue);
         Declination dec = Declination.FromString(decvalue);
         // Uses the sidereal time and latitude read once when alignment began, so altitudes in
         // every list reflect that moment, not the time of the call.
-        RaDecToAltAzResult altaz = CoordinateConversions.ConvertRaDecToAltAz(right, dec, SiderealTime, Latitude);
-       return altaz;
+        return CoordinateConversions.ConvertRaDecToAltAz(ra, dec, SiderealTime, Latitude);
     }
 
     /// <summary>
@@ -318,25 +317,25 @@ public partial class AlignViewModel : ObservableObject
                                   .Where(x =>
                                   {
                                       RaDecToAltAzResult altaz = ConvertRaDecToAltAz(x.RA, x.DEC);
-                                      Altitude aposition = altaz.Alt;
-                                      Azimuth zposition = altaz.Az;
+                                      Altitude altitude = altaz.Alt;
+                                      Azimuth azimuth = altaz.Az;
                                       // A star is kept only if it stands above the horizon, in
                                       // either hemisphere.
-                                      if (aposition.AngleUnit.DMS.Sign != Jallanor.Engine.Driver.Common.AngleMeasurement.Sign.Positive)
+                                      if (altitude.AngleUnit.DMS.Sign != Jallanor.Engine.Driver.Common.AngleMeasurement.Sign.Positive)
                                       {
                                           return false;
                                       }
                                       // Compares only the whole-degree part of the altitude. A
                                       // star must be at least 20 degrees up and within the mount's
                                       // lower and upper elevation limits.
-                                      if (aposition.AngleUnit.DMS.Degree < 20 || aposition.AngleUnit.DMS.Degree < mountlimits.Lower || aposition.AngleUnit.DMS.Degree > mountlimits.Higher)
+                                      if (altitude.AngleUnit.DMS.Degree < 20 || altitude.AngleUnit.DMS.Degree < mountlimits.Lower || altitude.AngleUnit.DMS.Degree > mountlimits.Higher)
                                       {
                                           return false;
                                       }
                                       // The displayed altitude carries a plus sign.
-                                      x.Alt = aposition.AngleUnit.DMS.ToShortFormat().Replace("-", "+"); ;
-                                      x.AltitudeDecimalDegrees = aposition.AngleUnit.DecimalDegree;
-                                      x.Az = zposition.AngleUnit.DMS.ToShortFormat();
+                                      x.Alt = altitude.AngleUnit.DMS.ToShortFormat().Replace("-", "+");
+                                      x.AltitudeDecimalDegrees = altitude.AngleUnit.DecimalDegree;
+                                      x.Az = azimuth.AngleUnit.DMS.ToShortFormat();
                                       return true;
                                   })
                                        .OrderByDescending(x => x.AltitudeDecimalDegrees)

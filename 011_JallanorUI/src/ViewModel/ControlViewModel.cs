@@ -45,7 +45,7 @@ namespace Jallanor.UI.ViewModel
 
             this.driver.Subscribe<Time>((evnt) =>
             {
-                StandardTime = evnt.Result.StandardFormat.ToString();
+                StandardTime = evnt.Result.StandardFormat;
             });
 
             this.driver.Subscribe<Azimuth>((evnt) =>
@@ -300,11 +300,11 @@ namespace Jallanor.UI.ViewModel
             // access throw.
             var values = value.Split(',');
 
-            var a = int.Parse(values[0]);
-            var b = int.Parse(values[1]);
+            var row = int.Parse(values[0]);
+            var column = int.Parse(values[1]);
             // Runs the mapped driver call on the thread pool, so a slow driver call does not hold
             // the UI thread.
-            Task.Run(currentControlDirectionMode[a, b]);
+            Task.Run(currentControlDirectionMode[row, column]);
         }
 
         [RelayCommand]

@@ -28,7 +28,7 @@ namespace Jallanor.UI.ViewModel
 
 
         [ObservableProperty]
-        IEnumerable<CelecstialObjectBaseGroup>? groups;
+        IEnumerable<CelestialObjectBaseGroup>? groups;
 
         [ObservableProperty]
         string searchinput;

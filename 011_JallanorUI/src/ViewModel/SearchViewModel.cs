@@ -35,9 +35,9 @@ namespace Jallanor.UI.ViewModel
                         // An object matches when any of its filter strings contains the search
                         // text, ignoring case. ToList makes the count in the title come from the
                         // same list that is shown.
-                        var query1 = (await celestialObjectRepository.GetAllAsync()).Where(x => x.Filters.Any(a => a.Contains(searchinput.ToString(), StringComparison.OrdinalIgnoreCase))).ToList();
-                        CelestialObjects = query1;
-                        Title = $"{query1.Count} Object(s)";
+                        var matches = (await celestialObjectRepository.GetAllAsync()).Where(x => x.Filters.Any(a => a.Contains(searchinput.ToString(), StringComparison.OrdinalIgnoreCase))).ToList();
+                        CelestialObjects = matches;
+                        Title = $"{matches.Count} Object(s)";
                     }
                     catch (Exception)
                     {

@@ -106,11 +106,9 @@ public partial class SetupViewModel : ObservableObject
         _ = driver.Subscribe<Temperature>(evnt => SetTemperature(evnt.Result.Value));
         _ = driver.Subscribe<Pressure>(evnt => SetPressure(evnt.Result.hPa));
 
-        var latitude = this.driver.GetLatitude().Result;
-        Latitude = latitude.AngleUnit.DMS.ToShortFormat();
+        Latitude = this.driver.GetLatitude().Result.AngleUnit.DMS.ToShortFormat();
 
-        var longitude = this.driver.GetLongitude().Result;
-        Longitude = longitude.AngleUnit.DMS.ToShortFormat();
+        Longitude = this.driver.GetLongitude().Result.AngleUnit.DMS.ToShortFormat();
 
         SetElevation(this.driver.GetElevation().Result.Meters);
         SetTemperature(driver.GetEnvironmentTemperature().Result.Value);
@@ -169,8 +167,8 @@ public partial class SetupViewModel : ObservableObject
     private async void SetPark()
     {
         var decision = await this.alertService.ShowConfirmationAsync(
-            $"Set Park?",
-            $"Do you want to set a new position and park mount?",
+            "Set Park?",
+            "Do you want to set a new position and park mount?",
             "Yes",
             "No");
 
@@ -198,18 +196,18 @@ public partial class SetupViewModel : ObservableObject
         }
 
         this.SlewRA = this.SlewRA.PadRight(6, '0');
-        var raFloat = $"{new string(this.SlewRA.Take(2).ToArray())}:{new string(this.SlewRA.Skip(2).Take(2).ToArray())}:{new string(this.SlewRA.Skip(4).Take(2).ToArray())}";
+        var raText = $"{new string(this.SlewRA.Take(2).ToArray())}:{new string(this.SlewRA.Skip(2).Take(2).ToArray())}:{new string(this.SlewRA.Skip(4).Take(2).ToArray())}";
 
         this.SlewDEC = this.SlewDEC.PadRight(7, '0');
-        var decFloat = $"{new string(this.SlewDEC.Take(3).ToArray())}:{new string(this.SlewDEC.Skip(3).Take(2).ToArray())}:{new string(this.SlewDEC.Skip(5).Take(2).ToArray())}";
+        var decText = $"{new string(this.SlewDEC.Take(3).ToArray())}:{new string(this.SlewDEC.Skip(3).Take(2).ToArray())}:{new string(this.SlewDEC.Skip(5).Take(2).ToArray())}";
 
         RightAscension ra = null;
         Declination dec = null;
 
         try
         {
-            ra = RightAscension.FromString(raFloat);
-            dec = Declination.FromString(decFloat);
+            ra = RightAscension.FromString(raText);
+            dec = Declination.FromString(decText);
         }
         catch (Exception exception)
         {
@@ -224,8 +222,8 @@ public partial class SetupViewModel : ObservableObject
     public async void Zero()
     {
         var decision = await this.alertService.ShowConfirmationAsync(
-            $"Slew to home",
-            $"Do you want to slew to home position?",
+            "Slew to home",
+            "Do you want to slew to home position?",
             "Yes",
             "No");
 
@@ -240,8 +238,8 @@ public partial class SetupViewModel : ObservableObject
     public async void SetZero()
     {
         var decision = await this.alertService.ShowConfirmationAsync(
-            $"Set home",
-            $"Do you want set this position as home?",
+            "Set home",
+            "Do you want set this position as home?",
             "Yes",
             "No");
 
